@@ -8,7 +8,8 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using DiscordRPC;
 using Microsoft.Win32;
-using MindLated;
+
+namespace Debloater;
 
 internal partial class Module
 {

@@ -6,7 +6,7 @@ namespace Debloater
     /// editing one changes only its own callers, not the other methods that happen to share the
     /// number.
     /// </summary>
-    internal class Module
+    internal partial class Module
     {
         /// <summary>
         /// Returns 1. The same value is also returned by many other members such as cua, dyy and

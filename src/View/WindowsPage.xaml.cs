@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 using Debloater.Check;
-using Debloater.Model;
 using Microsoft.Win32;
 
 namespace Debloater.View

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Debloater
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using Debloater.Check;
+using DiscordRPC;
+
+namespace Debloater.Startup
+{
+    internal static class Startup
+    {
+        /// <summary>
+        /// Shows the open page in the Discord presence while the Settings toggle is on. An
+        /// unconnected client only keeps the presence, so nothing is sent without an application ID.
+        /// </summary>
+        public static void UpdateDiscord(string page)
+        {
+            if (CheckClass.DiscordRPC())
+            {
+                DiscordClass.DiscordRpcClient.SetPresence(new RichPresence { Details = page });
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Input;
+
+namespace Debloater.ViewModel
+{
+    /// <summary>
+    /// The window's DataContext: CurrentView is the page the window shows (null shows the greeting),
+    /// and each command opens one page.
+    /// </summary>
+    public class NavigationVM : INotifyPropertyChanged
+    {
+        private object currentView;
+
+        public NavigationVM()
+        {
+            HomePageCommand = new RelayCommand(() => CurrentView = null);
+            SettingsPageCommand = new RelayCommand(() => CurrentView = new Pages.Settings());
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public object CurrentView
+        {
+            get => currentView;
+            set
+            {
+                currentView = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(CurrentView)));
+            }
+        }
+
+        public ICommand HomePageCommand { get; }
+        public ICommand SettingsPageCommand { get; }
+
+        private class RelayCommand : ICommand
+        {
+            private readonly Action execute;
+
+            public RelayCommand(Action execute) => this.execute = execute;
+
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+
+            public bool CanExecute(object parameter) => true;
+
+            public void Execute(object parameter) => execute();
+        }
+    }
+}
