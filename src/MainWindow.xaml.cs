@@ -70,6 +70,11 @@ namespace Debloater
                 case "1":
                     navigationVM.HomePageCommand.Execute(null);
                     break;
+                case "3":
+                case "3,1":
+                case "3,2":
+                    navigationVM.DiscordPageCommand.Execute(null);
+                    break;
                 case "5":
                     navigationVM.SettingsPageCommand.Execute(null);
                     break;

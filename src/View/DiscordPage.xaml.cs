@@ -174,7 +174,7 @@ namespace Debloater.View
         {
             // The client is closed first so that none of its files are held open while they are
             // deleted or replaced.
-            DiscordKill();
+            CloseProcess.DiscordKill();
             // This gives the OS a short extra moment to release file handles after the processes
             // exit.
             Thread.Sleep(500);
@@ -225,29 +225,6 @@ namespace Debloater.View
             if (isChanged)
             {
                 RefreshDiscordPage();
-            }
-        }
-
-        /// <summary>
-        /// Closes every process named "Discord", because the client runs several processes under
-        /// that name.
-        /// </summary>
-        public static void DiscordKill()
-        {
-            var discordProcesses = Process.GetProcessesByName("Discord");
-
-            foreach (var process in discordProcesses)
-            {
-                try
-                {
-                    process.Kill();
-                    // WaitForExit has no timeout, so this blocks until the process is actually
-                    // gone.
-                    process.WaitForExit();
-                }
-                catch
-                {
-                }
             }
         }
 

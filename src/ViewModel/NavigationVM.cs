@@ -16,6 +16,7 @@ namespace Debloater.ViewModel
         {
             HomePageCommand = new RelayCommand(() => CurrentView = null);
             SettingsPageCommand = new RelayCommand(() => CurrentView = new Pages.Settings());
+            DiscordPageCommand = new RelayCommand(() => CurrentView = new Pages.DiscordPage());
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -32,6 +33,7 @@ namespace Debloater.ViewModel
 
         public ICommand HomePageCommand { get; }
         public ICommand SettingsPageCommand { get; }
+        public ICommand DiscordPageCommand { get; }
 
         private class RelayCommand : ICommand
         {
