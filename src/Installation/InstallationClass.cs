@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Debloater.Check;
 using Microsoft.Win32;
 using MessageBox = Debloater.Utilities.OtherStyles.CustomMessageBox;
@@ -130,6 +131,36 @@ namespace Debloater.Installation
             Run(() => InstallDiscordAppAsar(CheckClass.GetDiscordAppFolder()));
         }
 
+        public static void DiscordPTBCacheDelete()
+        {
+            Run(() => DeleteFoldersButLocalStorage(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "discordptb")));
+        }
+
+        public static void DiscordPTBLocalesDelete()
+        {
+            Run(() => DeleteDiscordLocales(CheckClass.GetDiscordPTBAppFolder()));
+        }
+
+        public static void DiscordPTBUnnecessaryFilesDelete()
+        {
+            Run(() => DeleteAllButUpdater(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\DiscordPTB"));
+        }
+
+        public static void DiscordPTBModulesDelete()
+        {
+            Run(() => DeleteDiscordModules(CheckClass.GetDiscordPTBAppFolder(), "ptb_desktop_core"));
+        }
+
+        public static void DiscordPTBOverlayDelete()
+        {
+            Run(() => DeleteDiscordOverlay(CheckClass.GetDiscordPTBAppFolder()));
+        }
+
+        public static void DiscordPTBAppAsarInstall()
+        {
+            Run(() => InstallDiscordAppAsar(CheckClass.GetDiscordPTBAppFolder()));
+        }
+
         /// <summary>
         /// Every subfolder of the app's roaming folder but Local Storage, which holds the login.
         /// Files in the root stay, as SizeCheck does not count them.
@@ -250,6 +281,212 @@ namespace Debloater.Installation
                 DeleteEntry(theFile);
                 CopyDirectory(appTemp, theFile);
             }
+        }
+
+        /// <summary>
+        /// Everything in the player's Data folder but MercuryStorage and, inside the other
+        /// Storage folders, PRESET_STORAGE. A Storage folder without PRESET_STORAGE stays whole.
+        /// </summary>
+        public static void SpotifyCacheDelete()
+        {
+            Run(() =>
+            {
+                string userProfileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Spotify\Data");
+                if (!Directory.Exists(userProfileDir))
+                {
+                    return;
+                }
+                foreach (string file in Directory.GetFiles(userProfileDir))
+                {
+                    File.Delete(file);
+                }
+                foreach (string path in Directory.GetDirectories(userProfileDir))
+                {
+                    if (path.EndsWith("MercuryStorage"))
+                    {
+                        continue;
+                    }
+                    if (!path.EndsWith("Storage"))
+                    {
+                        Directory.Delete(path, true);
+                    }
+                    else if (Directory.Exists(Path.Combine(path, "PRESET_STORAGE")))
+                    {
+                        foreach (string item in Directory.GetFileSystemEntries(path))
+                        {
+                            if (Path.GetFileName(item) != "PRESET_STORAGE")
+                            {
+                                DeleteEntry(item);
+                            }
+                        }
+                    }
+                }
+            });
+        }
+
+        public static void SpotifyLocalesDelete()
+        {
+            Run(() =>
+            {
+                string localesPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Spotify", "locales");
+                string[] filesToKeep = { "en-US.pak", "ru.pak" };
+                if (Directory.Exists(localesPath))
+                {
+                    foreach (string itemPath in Directory.GetFileSystemEntries(localesPath))
+                    {
+                        if (!filesToKeep.Contains(Path.GetFileName(itemPath), StringComparer.OrdinalIgnoreCase))
+                        {
+                            DeleteEntry(itemPath);
+                        }
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// The install folder from the command registered for the steam: protocol, or null when
+        /// no command is registered.
+        /// </summary>
+        private static string GetSteamFolder()
+        {
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey("steam\\Shell\\Open\\Command"))
+            {
+                string command = key?.GetValue(null)?.ToString();
+                Match match = command == null ? Match.Empty : Regex.Match(command, @"(.+) -- ""%1""");
+                return match.Success ? Path.GetDirectoryName(match.Groups[1].Value) : null;
+            }
+        }
+
+        /// <summary>
+        /// The web, log, dump and depot caches, and the qt_ipc files under userdata but the ones
+        /// SizeCheck leaves out.
+        /// </summary>
+        public static void SteamCacheDelete()
+        {
+            Run(() =>
+            {
+                string parentDir = GetSteamFolder();
+                if (parentDir == null)
+                {
+                    return;
+                }
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Steam\htmlcache"));
+                DeleteEntry(Path.Combine(parentDir, "htmlcache"));
+                DeleteEntry(Path.Combine(parentDir, "logs"));
+                DeleteEntry(Path.Combine(parentDir, "dumps"));
+                DeleteEntry(Path.Combine(parentDir, Path.Combine("steamapps", "shadercache", "misc", "depotcache")));
+                string userdataDir = Path.Combine(parentDir, "userdata");
+                if (Directory.Exists(userdataDir))
+                {
+                    foreach (FileInfo file in new DirectoryInfo(userdataDir).GetFiles("qt_ipc*", SearchOption.AllDirectories))
+                    {
+                        if (file.Name != "32534176" && !file.FullName.Contains("0\\qt_ipc_rtmp") && !file.FullName.Contains("0\\qt_ipc_did_downloaded"))
+                        {
+                            file.Delete();
+                        }
+                    }
+                }
+            });
+        }
+
+        public static void SteamControllerConfigsDelete()
+        {
+            Run(() =>
+            {
+                string parentDir = GetSteamFolder();
+                if (parentDir != null)
+                {
+                    DeleteEntry(Path.Combine(parentDir, @"Steam\controller_base\configs"));
+                }
+            });
+        }
+
+        public static void SteamInstallationPackagesDelete()
+        {
+            Run(() =>
+            {
+                string parentDir = GetSteamFolder();
+                if (parentDir != null)
+                {
+                    DeleteEntry(Path.Combine(parentDir, @"steamapps\shadercache\depotcache\qt_ipc"));
+                }
+            });
+        }
+
+        /// <summary>
+        /// The folder of the registered install, found as SizeCheck finds it: the registry value
+        /// cut five characters past its last dot. Null when no install is registered.
+        /// </summary>
+        private static string GetFirefoxFolder()
+        {
+            string firefoxInstallDir = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Mozilla\Mozilla Firefox", null, null);
+            int lastIndex = string.IsNullOrEmpty(firefoxInstallDir) ? -1 : firefoxInstallDir.LastIndexOf('.');
+            return lastIndex == -1 ? null : Path.GetDirectoryName(firefoxInstallDir.Substring(0, lastIndex + 5));
+        }
+
+        /// <summary>
+        /// The local profile caches and the crash reports wholesale, then every folder of the
+        /// shared profiles but cache2, minidumps and thumbnails.
+        /// </summary>
+        public static void FirefoxCacheDelete()
+        {
+            Run(() =>
+            {
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Mozilla\Firefox\Profiles"));
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Local\Microsoft\Windows\WER"));
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"CrashDumps"));
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Microsoft\Windows\WER"));
+                string profileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Mozilla\Firefox\Profiles");
+                if (Directory.Exists(profileDir))
+                {
+                    foreach (string profile in Directory.GetDirectories(profileDir))
+                    {
+                        foreach (string subdir in Directory.GetDirectories(profile))
+                        {
+                            if (!subdir.EndsWith("cache2", StringComparison.OrdinalIgnoreCase) && !subdir.EndsWith("minidumps", StringComparison.OrdinalIgnoreCase) && !subdir.EndsWith("thumbnails", StringComparison.OrdinalIgnoreCase))
+                            {
+                                Directory.Delete(subdir, true);
+                            }
+                        }
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// What the Installer folder beside the install holds; the folder itself stays.
+        /// </summary>
+        public static void FirefoxInstallerDelete()
+        {
+            Run(() =>
+            {
+                string installFolder = GetFirefoxFolder();
+                string adjustedInstallDir = installFolder == null ? null : Path.Combine(installFolder, "Installer");
+                if (Directory.Exists(adjustedInstallDir))
+                {
+                    foreach (string item in Directory.GetFileSystemEntries(adjustedInstallDir))
+                    {
+                        DeleteEntry(item);
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// The maintenance service folder and the two updaters beside the install.
+        /// </summary>
+        public static void FirefoxUpdateDelete()
+        {
+            Run(() =>
+            {
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), @"Mozilla Maintenance Service"));
+                string installFolder = GetFirefoxFolder();
+                if (installFolder != null)
+                {
+                    DeleteEntry(Path.Combine(installFolder, "updater.exe"));
+                    DeleteEntry(Path.Combine(installFolder, "updater-x86.exe"));
+                }
+            });
         }
 
         private static void CopyDirectory(string source, string target)

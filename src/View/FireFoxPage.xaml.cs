@@ -117,7 +117,7 @@ namespace Debloater.View
         {
             // The browser is closed before deleting so its files are not held open; the short
             // pause gives the system time to release them after exit.
-            FireFoxKill();
+            CloseProcess.FireFoxKill();
 
             Thread.Sleep(500);
 
@@ -149,23 +149,6 @@ namespace Debloater.View
             // A fresh page reloads sizes and states, which resets the captured initial values.
             if (somethingDone)
                 RefreshFireFoxPage();
-        }
-
-        /// <summary>
-        /// Every process with this name is killed and awaited; a process that has already exited or
-        /// cannot be killed throws, and that is ignored so the rest still close.
-        /// </summary>
-        public static void FireFoxKill()
-        {
-            foreach (Process deleteProcess in Process.GetProcessesByName("Firefox"))
-            {
-                try
-                {
-                    deleteProcess.Kill();
-                    deleteProcess.WaitForExit();
-                }
-                catch { }
-            }
         }
 
         private void RefreshFireFoxPage()

@@ -104,7 +104,7 @@ namespace Debloater.View
             // The process is killed before deleting, since open files could block the deletion.
             // The half-second pause gives the system time to release handles after the process
             // exits.
-            SpotifyKill();
+            CloseProcess.SpotifyKill();
             Thread.Sleep(500);
             bool flag = false;
 
@@ -126,24 +126,6 @@ namespace Debloater.View
             if (flag)
             {
                 RefreshSpotifyPage();
-            }
-        }
-
-        /// <summary>
-        /// Errors from each process are ignored, for example when it has already exited or access
-        /// is denied. WaitForExit has no timeout, so this call blocks the UI thread until each
-        /// process ends.
-        /// </summary>
-        public static void SpotifyKill()
-        {
-            foreach (var p in Process.GetProcessesByName("Spotify"))
-            {
-                try
-                {
-                    p.Kill();
-                    p.WaitForExit();
-                }
-                catch { }
             }
         }
 

@@ -127,8 +127,8 @@ namespace Debloater.View
             // Both the main process and its web helper processes are killed before deleting,
             // because open files could make the deletion fail. The pause lets the system release
             // file handles.
-            SteamKill();
-            SteamWebHelperKill();
+            CloseProcess.SteamKill();
+            CloseProcess.SteamWebHelperKill();
             Thread.Sleep(500);
             bool flag = false;
 
@@ -155,37 +155,6 @@ namespace Debloater.View
             if (flag)
             {
                 RefreshSteamPage();
-            }
-        }
-
-        /// <summary>
-        /// Process names are given without the ".exe" extension, as GetProcessesByName requires.
-        /// </summary>
-        public static void SteamKill()
-        {
-            // Errors for each process are ignored, for example when it has already exited.
-            // WaitForExit has no timeout, so the UI thread stays blocked until the process ends.
-            foreach (var p in Process.GetProcessesByName("Steam"))
-            {
-                try
-                {
-                    p.Kill();
-                    p.WaitForExit();
-                }
-                catch { }
-            }
-        }
-
-        public static void SteamWebHelperKill()
-        {
-            foreach (var p in Process.GetProcessesByName("steamwebhelper"))
-            {
-                try 
-                {
-                    p.Kill(); 
-                    p.WaitForExit(); 
-                } 
-                catch { }
             }
         }
 
