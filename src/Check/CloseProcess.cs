@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 
 namespace Debloater.Check
 {
@@ -100,9 +101,9 @@ namespace Debloater.Check
         /// Ends every process of that name and waits for each; one that has already exited or
         /// cannot be ended is passed over, as in the methods above.
         /// </summary>
-        private static void KillAll(string processName)
+        private static void KillAll(params string[] processNames)
         {
-            foreach (Process process in Process.GetProcessesByName(processName))
+            foreach (Process process in processNames.SelectMany(Process.GetProcessesByName))
             {
                 try
                 {
@@ -116,5 +117,96 @@ namespace Debloater.Check
         }
 
         public static void DiscordPTBKill() => KillAll("DiscordPTB");
+
+        /// <summary>
+        /// The crash handlers that Google's updater starts beside the browser.
+        /// </summary>
+        public static void ChromeCrashHandlerKill() => KillAll("GoogleCrashHandler", "GoogleCrashHandler64");
+
+        public static void MicrosoftEdgeKill() => KillAll("msedge");
+
+        public static void MicrosoftEdgeWebViewHostKill() => KillAll("WebViewHost");
+
+        public static void MicrosoftEdgeWebViewKill() => KillAll("msedgewebview2");
+
+        /// <summary>
+        /// Kills every process named "Chrome" and waits for each one to exit. Any process that has
+        /// already gone, or that cannot be killed, is skipped by the empty catch, so the loop never
+        /// stops partway through.
+        /// </summary>
+        public static void ChromeKill()
+        {
+            Process[] procChrome = Process.GetProcessesByName("Chrome");
+            foreach (Process proc in procChrome)
+            {
+                try
+                {
+                    proc.Kill();
+                    proc.WaitForExit();
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Same pattern for "GoogleUpdate". It runs first so the updater does not start anything
+        /// while the browser is being killed.
+        /// </summary>
+        public static void ChromeUpdateKill()
+        {
+            Process[] procChrome = Process.GetProcessesByName("GoogleUpdate");
+            foreach (Process proc in procChrome)
+            {
+                try
+                {
+                    proc.Kill();
+                    proc.WaitForExit();
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Kills every process named "browser", not only this browser's. Failures are swallowed, so
+        /// a process that exits on its own or is denied does not stop the loop. WaitForExit has no
+        /// timeout.
+        /// </summary>
+        public static void YandexKill()
+        {
+            Process[] processes = Process.GetProcessesByName("browser");
+            foreach (var process in processes)
+            {
+                try
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                }
+                catch
+                {
+
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same kill-and-wait loop, for the update process, so that the update files can be
+        /// deleted.
+        /// </summary>
+        public static void YandexKillUpdateService()
+        {
+            Process[] processes = Process.GetProcessesByName("service_update");
+            foreach (var process in processes)
+            {
+                try
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                }
+                catch
+                {
+
+                }
+            }
+        }
     }
 }

@@ -1779,11 +1779,6 @@ namespace Debloater.Check
                 // throws DirectoryNotFoundException, which the catch reports.
                 string[] subdirectories = Directory.GetDirectories(userProfilePath);
 
-                if (Directory.Exists(userProfilePath))
-                {
-                    totalSize = GetDirectorySize(userProfilePath);
-                }
-
                 Parallel.ForEach(subdirectories, folder =>
                 {
                     string folderName = Path.GetFileName(folder);

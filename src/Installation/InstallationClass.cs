@@ -489,6 +489,367 @@ namespace Debloater.Installation
             });
         }
 
+        /// <summary>
+        /// Every entry of a browser's locales folder but en-US.pak and ru.pak, compared ignoring case.
+        /// </summary>
+        private static void DeleteLocalePacks(string localesFolder)
+        {
+            if (Directory.Exists(localesFolder))
+            {
+                foreach (string item in Directory.GetFileSystemEntries(localesFolder))
+                {
+                    if (!item.EndsWith("en-US.pak", StringComparison.OrdinalIgnoreCase) && !item.EndsWith("ru.pak", StringComparison.OrdinalIgnoreCase))
+                    {
+                        DeleteEntry(item);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every subfolder whose name is not in the keep list.
+        /// </summary>
+        private static void DeleteSubfoldersExcept(string folder, string[] keep, StringComparer comparer)
+        {
+            if (Directory.Exists(folder))
+            {
+                foreach (string subfolder in Directory.GetDirectories(folder))
+                {
+                    if (!keep.Contains(Path.GetFileName(subfolder), comparer))
+                    {
+                        Directory.Delete(subfolder, true);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The cache rule that Chrome and Edge share in SizeCheck: top folders that are no profile
+        /// go whole, and so does System Profile; profiles lose what their keep list does not hold,
+        /// and the folder named Profile keeps only the short list.
+        /// </summary>
+        private static void DeleteBrowserCache(string userData, string[] keepInProfiles, string[] keepInProfile)
+        {
+            if (!Directory.Exists(userData))
+            {
+                return;
+            }
+            foreach (string folder in Directory.GetDirectories(userData))
+            {
+                string folderName = Path.GetFileName(folder);
+                if (folderName != "Profile" && folderName != "Default" && !folderName.Contains("Profile") || folderName == "System Profile")
+                {
+                    Directory.Delete(folder, true);
+                }
+                else if (folderName.Contains("Profile"))
+                {
+                    DeleteSubfoldersExcept(folder, keepInProfiles, StringComparer.Ordinal);
+                }
+            }
+            DeleteSubfoldersExcept(Path.Combine(userData, "Default"), keepInProfiles, StringComparer.Ordinal);
+            DeleteSubfoldersExcept(Path.Combine(userData, "Profile"), keepInProfile, StringComparer.Ordinal);
+        }
+
+        /// <summary>
+        /// Makes a browser's state file hold the wanted pattern (none, for the default) and none of
+        /// the others, which is what its CheckClass twin searches for. The file is rewritten byte
+        /// for byte, so a binary file stays intact; a missing file means the browser is not set up.
+        /// </summary>
+        private static void SetStatePattern(string file, string wanted, params string[] others)
+        {
+            if (File.Exists(file))
+            {
+                Encoding bytes = Encoding.GetEncoding(28591);
+                string text = File.ReadAllText(file, bytes);
+                foreach (string other in others)
+                {
+                    text = text.Replace(bytes.GetString(Encoding.UTF8.GetBytes(other)), "");
+                }
+                if (wanted != null && !text.Contains(bytes.GetString(Encoding.UTF8.GetBytes(wanted))))
+                {
+                    text += bytes.GetString(Encoding.UTF8.GetBytes(wanted));
+                }
+                File.WriteAllText(file, text, bytes);
+            }
+        }
+
+        private static string ChromeInstallDir => (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\Google\Chrome", "InstallLocation", null);
+
+        private static string ChromeVersion => (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\Google\Update\Clients\{8A69D345-D564-463c-AFF1-A69D9E530F96}", "pv", null);
+
+        public static void GoogleChromeInstallerDelete()
+        {
+            Run(() =>
+            {
+                string chromeInstallDir = ChromeInstallDir;
+                string chromeVersion = ChromeVersion;
+                if (!string.IsNullOrEmpty(chromeInstallDir) && !string.IsNullOrEmpty(chromeVersion))
+                {
+                    DeleteEntry(Path.Combine(chromeInstallDir, chromeVersion, @"Installer"));
+                }
+            });
+        }
+
+        public static void GoogleChromeLocalesDelete()
+        {
+            Run(() =>
+            {
+                string chromeInstallDir = ChromeInstallDir;
+                string chromeVersion = ChromeVersion;
+                if (chromeInstallDir != null && chromeVersion != null)
+                {
+                    DeleteLocalePacks(Path.Combine(chromeInstallDir, chromeVersion, @"Locales"));
+                }
+            });
+        }
+
+        public static void GoogleChromeUpdateDelete()
+        {
+            Run(() => DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), @"Google\Update")));
+        }
+
+        public static void GoogleChromeGuestProfileDelete()
+        {
+            Run(() => DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Google\Chrome\User Data\Guest Profile")));
+        }
+
+        public static void GoogleChromeCacheDelete()
+        {
+            Run(() => DeleteBrowserCache(
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Google", "Chrome", "User Data"),
+                new[] { "Code Cache", "Extensions", "GPUCache", "IndexedDB", "Local Storage", "Service Worker", "Session Storage", "WebStorage", "databases", "itnernal-uma.trace.json", "service_worker", "Sentry" },
+                new[] { "Code Cache", "Extensions" }));
+        }
+
+        private static string ChromeBackgroundFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("TG9jYWw=")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("TG9jYWwgU3RhdGU=")));
+
+        public static void GoogleChromeBackgroundOn()
+        {
+            Run(() => SetStatePattern(ChromeBackgroundFile, null, Encoding.UTF8.GetString(Convert.FromBase64String("ImJhY2tncm91bmRfbW9kZSI6ZmFsc2Uu"))));
+        }
+
+        public static void GoogleChromeBackgroundOff()
+        {
+            Run(() => SetStatePattern(ChromeBackgroundFile, Encoding.UTF8.GetString(Convert.FromBase64String("ImJhY2tncm91bmRfbW9kZSI6ZmFsc2Uu"))));
+        }
+
+        private static string ChromeHardwareAccelerationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("TG9jYWwgU3RhdGU=")), Encoding.UTF8.GetString(Convert.FromBase64String("aGFyZHdhcmVfYWNjZWxlcmF0aW9uX21vZGUucHJldmlvdXMuanNvbg==")));
+
+        public static void GoogleChromeHardwareAccelerationOn()
+        {
+            Run(() => SetStatePattern(ChromeHardwareAccelerationFile, null, Encoding.UTF8.GetString(Convert.FromBase64String("Zmlyc3RydW5Gb3JHcHU="))));
+        }
+
+        public static void GoogleChromeHardwareAccelerationOff()
+        {
+            Run(() => SetStatePattern(ChromeHardwareAccelerationFile, Encoding.UTF8.GetString(Convert.FromBase64String("Zmlyc3RydW5Gb3JHcHU="))));
+        }
+
+        private static string ChromeParallelDownloadingFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("THM=")), Encoding.UTF8.GetString(Convert.FromBase64String("bGF5ZXItc2l0ZS1zZXR0aW5ncy5sZXZlbGRi")));
+
+        public static void GoogleChromeParallelDownloadingOn()
+        {
+            Run(() => SetStatePattern(ChromeParallelDownloadingFile, Encoding.UTF8.GetString(Convert.FromBase64String("AUwBL30MezEsIkUiOnswLCJQIjowLCJWIjpmYWxzZX19VA==")), Encoding.UTF8.GetString(Convert.FromBase64String("AUwBLTBUewExLCJFIjp7MCwiUCI6MCwiViI6dHJ1ZX19VA=="))));
+        }
+
+        public static void GoogleChromeParallelDownloadingOff()
+        {
+            Run(() => SetStatePattern(ChromeParallelDownloadingFile, Encoding.UTF8.GetString(Convert.FromBase64String("AUwBLTBUewExLCJFIjp7MCwiUCI6MCwiViI6dHJ1ZX19VA==")), Encoding.UTF8.GetString(Convert.FromBase64String("AUwBL30MezEsIkUiOnswLCJQIjowLCJWIjpmYWxzZX19VA=="))));
+        }
+
+        public static void GoogleChromeParallelDownloadingDefault()
+        {
+            Run(() => SetStatePattern(ChromeParallelDownloadingFile, null, Encoding.UTF8.GetString(Convert.FromBase64String("AUwBL30MezEsIkUiOnswLCJQIjowLCJWIjpmYWxzZX19VA==")), Encoding.UTF8.GetString(Convert.FromBase64String("AUwBLTBUewExLCJFIjp7MCwiUCI6MCwiViI6dHJ1ZX19VA=="))));
+        }
+
+        private static string ChromeGPUrasterizationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZVxVc2VyIERhdGE=")), Encoding.UTF8.GetString(Convert.FromBase64String("RGVmYXVsdA==")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVyZW5jZXM=")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJldmVyZW5jZXMg")));
+
+        public static void GoogleChromeGPUrasterizationOn()
+        {
+            Run(() => SetStatePattern(ChromeGPUrasterizationFile, Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjpmYWxzZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjp0cnVl"))));
+        }
+
+        public static void GoogleChromeGPUrasterizationOff()
+        {
+            Run(() => SetStatePattern(ChromeGPUrasterizationFile, Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjp0cnVl")), Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjpmYWxzZQ=="))));
+        }
+
+        public static void GoogleChromeGPUrasterizationDefault()
+        {
+            Run(() => SetStatePattern(ChromeGPUrasterizationFile, null, Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjpmYWxzZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("ImR3dF9lbmFibGVkIjp0cnVl"))));
+        }
+
+        /// <summary>
+        /// The version folder name is the default value of the registered open command, as in
+        /// SizeCheck; null when it is not registered.
+        /// </summary>
+        private static string EdgeVersion => (string)Registry.GetValue(@"HKEY_CLASSES_ROOT\Applications\MSEDGE.EXE\shell\open\command", null, null);
+
+        public static void MicrosoftEdgeLocalesDelete()
+        {
+            Run(() =>
+            {
+                string edgeVersion = EdgeVersion;
+                if (edgeVersion != null)
+                {
+                    DeleteLocalePacks(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Microsoft", "Edge", "Application", edgeVersion, @"Locales"));
+                }
+            });
+        }
+
+        public static void MicrosoftEdgeInstallerDelete()
+        {
+            Run(() =>
+            {
+                string edgeVersion = EdgeVersion;
+                if (!string.IsNullOrEmpty(edgeVersion))
+                {
+                    DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Microsoft", "Edge", "Application", edgeVersion, @"Installer"));
+                }
+            });
+        }
+
+        /// <summary>
+        /// The EdgeUpdate folder goes only while the shared Edge update folder exists, as SizeCheck
+        /// counts it only then.
+        /// </summary>
+        public static void MicrosoftEdgeUpdateDelete()
+        {
+            Run(() =>
+            {
+                if (Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), "Microsoft", "Edge", "Update")))
+                {
+                    DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Microsoft", "EdgeUpdate"));
+                }
+            });
+        }
+
+        public static void MicrosoftEdgeUnnecessaryFilesDelete()
+        {
+            Run(() =>
+            {
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Microsoft\Edge\WER"));
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CrashDumps"));
+            });
+        }
+
+        public static void MicrosoftEdgeGuestProfileDelete()
+        {
+            Run(() => DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft\\Edge", "User Data", "Guest Profile", "Code Cache")));
+        }
+
+        public static void MicrosoftEdgeCacheDelete()
+        {
+            Run(() => DeleteBrowserCache(
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Microsoft\Edge\User Data"),
+                new[] { "Application Cache", "blob_storage", "Extensions", "GPUCache", "IndexedDB", "Local Storage", "Service Worker", "Session Storage", "Code Cache", "databases", "itnernal-uma.trace.json", "service_worker", "Sentry" },
+                new[] { "Code Cache", "Extensions" }));
+        }
+
+        private static string YandexValue(string name) => (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\Yandex\YandexBrowser", name, null);
+
+        public static void YandexInstallerDelete()
+        {
+            Run(() =>
+            {
+                string yandexInstallDir = YandexValue("InstallLocation");
+                string yandexVersion = YandexValue("Version");
+                if (!string.IsNullOrEmpty(yandexInstallDir) && !string.IsNullOrEmpty(yandexVersion))
+                {
+                    DeleteEntry(Path.Combine(yandexInstallDir, yandexVersion, @"Installer"));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Reads InstallFolder where the other steps read InstallLocation, as SizeCheck does.
+        /// </summary>
+        public static void YandexLocalesDelete()
+        {
+            Run(() =>
+            {
+                string yandexInstallDir = YandexValue("InstallFolder");
+                string yandexVersion = YandexValue("Version");
+                if (yandexInstallDir != null && yandexVersion != null)
+                {
+                    DeleteLocalePacks(Path.Combine(yandexInstallDir, yandexVersion, @"Locales"));
+                }
+            });
+        }
+
+        public static void YandexUpdateDelete()
+        {
+            Run(() =>
+            {
+                string updateVersion = YandexValue("Version");
+                if (updateVersion != null)
+                {
+                    DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), "Yandex", "YandexUpdate", updateVersion, "YandexUpdate.exe"));
+                }
+            });
+        }
+
+        /// <summary>
+        /// The Installer folder's contents but setup.exe and the chrmstp folder, which repair
+        /// the install.
+        /// </summary>
+        public static void YandexUnnecessaryFilesDelete()
+        {
+            Run(() =>
+            {
+                string yandexInstallDir = YandexValue("InstallLocation");
+                string yandexVersion = YandexValue("Version");
+                string installDir = string.IsNullOrEmpty(yandexInstallDir) || string.IsNullOrEmpty(yandexVersion) ? null : Path.Combine(yandexInstallDir, yandexVersion, @"Installer");
+                if (Directory.Exists(installDir))
+                {
+                    foreach (string file in Directory.GetFiles(installDir))
+                    {
+                        if (Path.GetFileName(file) != "setup.exe")
+                        {
+                            File.Delete(file);
+                        }
+                    }
+                    DeleteSubfoldersExcept(installDir, new[] { "chrmstp" }, StringComparer.Ordinal);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Top folders but System Profile and Profile* go whole; those two lose every subfolder
+        /// outside the keep list, compared ignoring case, and so does the nested path SizeCheck
+        /// also measures.
+        /// </summary>
+        public static void YandexCacheDelete()
+        {
+            Run(() =>
+            {
+                string[] specificFolders =
+                {
+                    "Code Cache", "Extensions", "Service Worker", "Session Storage",
+                    "IndexedDB", "databases", "GPUCache", "optimization_guide",
+                    "Local_Storage", "chrome_shutdown_ms.txt", "optimization_guide_hint_cache_store",
+                    "optimization_guide_prediction_model_downloads"
+                };
+                string userProfileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Yandex\YandexBrowser\User Data");
+                if (Directory.Exists(userProfileDir))
+                {
+                    foreach (string subdirectory in Directory.GetDirectories(userProfileDir))
+                    {
+                        string directoryName = new DirectoryInfo(subdirectory).Name;
+                        if (!directoryName.Equals("System Profile", StringComparison.OrdinalIgnoreCase) && !directoryName.StartsWith("Profile", StringComparison.OrdinalIgnoreCase))
+                        {
+                            Directory.Delete(subdirectory, true);
+                        }
+                        else
+                        {
+                            DeleteSubfoldersExcept(subdirectory, specificFolders, StringComparer.OrdinalIgnoreCase);
+                        }
+                    }
+                }
+                DeleteSubfoldersExcept(Path.Combine(userProfileDir, "Default", "Guest Profile", "System Profile"), specificFolders, StringComparer.OrdinalIgnoreCase);
+            });
+        }
+
         private static void CopyDirectory(string source, string target)
         {
             Directory.CreateDirectory(target);

@@ -451,12 +451,12 @@ namespace Debloater.Pages
             // that ends where it started triggers no call.
             if (GoogleChromeBackground_CheckBtn.IsChecked == true && !InitialGoogleChromeBackgroundState)
             {
-                InstallationClass.GoogleChromeBackgroundOff();
+                InstallationClass.GoogleChromeBackgroundOn();
                 RefreshChromePageTrue = true;
             }
             if (GoogleChromeBackground_CheckBtn.IsChecked == false && InitialGoogleChromeBackgroundState)
             {
-                InstallationClass.GoogleChromeBackgroundOn();
+                InstallationClass.GoogleChromeBackgroundOff();
                 RefreshChromePageTrue = true;
             }
             if (GoogleChromeHardwareAcceleration_CheckBtn.IsChecked == true && !InitialGoogleChromeHardwareAccelerationState)

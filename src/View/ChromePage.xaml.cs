@@ -225,8 +225,8 @@ namespace Debloater.View
             // settings are touched, so that no running process holds the folders being deleted.
             // The 500 ms pause gives the processes extra time to let go of their files after
             // exiting.
-            ChromeUpdateKill();
-            ChromeKill();
+            CloseProcess.ChromeUpdateKill();
+            CloseProcess.ChromeKill();
             Thread.Sleep(500);
 
             // Set only when an action actually ran. Without it the page is not rebuilt and the
@@ -308,43 +308,6 @@ namespace Debloater.View
             // A new page is loaded rather than resetting controls, so Grid_Loaded re-reads the
             // disk and settings and takes a fresh snapshot.
             if (Refresh) { RefreshChromePage(); }
-        }
-
-        /// <summary>
-        /// Kills every process named "Chrome" and waits for each one to exit. Any process that has
-        /// already gone, or that cannot be killed, is skipped by the empty catch, so the loop never
-        /// stops partway through.
-        /// </summary>
-        public static void ChromeKill()
-        {
-            Process[] procChrome = Process.GetProcessesByName("Chrome");
-            foreach (Process proc in procChrome)
-            {
-                try
-                {
-                    proc.Kill();
-                    proc.WaitForExit();
-                }
-                catch { }
-            }
-        }
-
-        /// <summary>
-        /// Same pattern for "GoogleUpdate". It runs first so the updater does not start anything
-        /// while the browser is being killed.
-        /// </summary>
-        public static void ChromeUpdateKill()
-        {
-            Process[] procChrome = Process.GetProcessesByName("GoogleUpdate");
-            foreach (Process proc in procChrome)
-            {
-                try
-                {
-                    proc.Kill();
-                    proc.WaitForExit();
-                }
-                catch { }
-            }
         }
 
         /// <summary>

@@ -132,8 +132,8 @@ namespace Debloater.View
         /// </summary>
         private void ApplyButton_Click(object sender, RoutedEventArgs e)
         {
-            YandexKill();
-            YandexKillUpdateService();
+            CloseProcess.YandexKill();
+            CloseProcess.YandexKillUpdateService();
             Thread.Sleep(500);
             // Stays false when nothing new was selected. The page then stays as it is, and Apply
             // remains enabled.
@@ -166,47 +166,6 @@ namespace Debloater.View
             if (RefreshNeeded)
             {
                 RefreshYandexPage();
-            }
-        }
-        /// <summary>
-        /// Kills every process named "browser", not only this browser's. Failures are swallowed, so
-        /// a process that exits on its own or is denied does not stop the loop. WaitForExit has no
-        /// timeout.
-        /// </summary>
-        public static void YandexKill()
-        {
-            Process[] processes = Process.GetProcessesByName("browser");
-            foreach (var process in processes)
-            {
-                try
-                {
-                    process.Kill();
-                    process.WaitForExit();
-                }
-                catch
-                {
-
-                }
-            }
-        }
-        /// <summary>
-        /// Same kill-and-wait loop, for the update process, so that the update files can be
-        /// deleted.
-        /// </summary>
-        public static void YandexKillUpdateService()
-        {
-            Process[] processes = Process.GetProcessesByName("service_update");
-            foreach (var process in processes)
-            {
-                try
-                {
-                    process.Kill();
-                    process.WaitForExit();
-                }
-                catch
-                {
-
-                }
             }
         }
         /// <summary>
