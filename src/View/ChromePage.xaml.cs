@@ -40,35 +40,35 @@ namespace Debloater.View
             // blank.
             long SizeSummary = 0;
 
-            long SizeCacheTemp = SizeCheck.ChromeCacheSize();
+            long SizeCacheTemp = SizeCheck.GoogleChromeCacheSize();
             if (SizeCacheTemp != 0)
             {
                 ChromeCacheSize.Text = "(" + SizeCheck.FormatBytes(SizeCacheTemp) + ")";
                 SizeSummary += SizeCacheTemp;
             }
 
-            long SizeGuestTemp = SizeCheck.ChromeGuestSize();
+            long SizeGuestTemp = SizeCheck.GoogleChromeGuestProfileSize();
             if (SizeGuestTemp != 0)
             {
                 ChromeGuestSize.Text = "(" + SizeCheck.FormatBytes(SizeGuestTemp) + ")";
                 SizeSummary += SizeGuestTemp;
             }
 
-            long SizeInstallTemp = SizeCheck.ChromeInstallerSize();
+            long SizeInstallTemp = SizeCheck.GoogleChromeInstallerSize();
             if (SizeInstallTemp != 0)
             {
                 ChromeInstallerSize.Text = "(" + SizeCheck.FormatBytes(SizeInstallTemp) + ")";
                 SizeSummary += SizeInstallTemp;
             }
 
-            long SizeLocalesTemp = SizeCheck.ChromeLocalesSize();
+            long SizeLocalesTemp = SizeCheck.GoogleChromeLocalesSize();
             if (SizeLocalesTemp != 0)
             {
                 ChromeLocalesSize.Text = "(" + SizeCheck.FormatBytes(SizeLocalesTemp) + ")";
                 SizeSummary += SizeLocalesTemp;
             }
 
-            long SizeUpdateTemp = SizeCheck.ChromeUpdateSize();
+            long SizeUpdateTemp = SizeCheck.GoogleChromeUpdateSize();
             if (SizeUpdateTemp != 0)
             {
                 ChromeUpdateSize.Text = "(" + SizeCheck.FormatBytes(SizeUpdateTemp) + ")";
@@ -77,7 +77,7 @@ namespace Debloater.View
 
             ChromeSize.Text = SizeCheck.FormatBytes(SizeSummary);
 
-            if (CheckClass.ChromeLocales() == true)
+            if (CheckClass.GoogleChromeLocales() == true)
             {
                 ChromeLocales_CheckBtn.IsChecked = false;
             }
@@ -93,7 +93,7 @@ namespace Debloater.View
                 ChromeLocalesState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeInstaller() == true)
+            if (CheckClass.GoogleChromeInstaller() == true)
             {
                 ChromeInstaller_CheckBtn.IsChecked = false;
             }
@@ -106,7 +106,7 @@ namespace Debloater.View
                 ChromeInstallerState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeUpdate() == true)
+            if (CheckClass.GoogleChromeUpdate() == true)
             {
                 ChromeUpdate_CheckBtn.IsChecked = false;
             }
@@ -119,7 +119,7 @@ namespace Debloater.View
                 ChromeUpdateState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeCache() == true)
+            if (CheckClass.GoogleChromeCache() == true)
             {
                 ChromeCache_CheckBtn.IsChecked = false;
             }
@@ -132,7 +132,7 @@ namespace Debloater.View
                 ChromeCacheState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeGuest() == true)
+            if (CheckClass.GoogleChromeGuestProfile() == true)
             {
                 ChromeGuest_CheckBtn.IsChecked = false;
             }
@@ -145,7 +145,7 @@ namespace Debloater.View
                 ChromeGuestState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeBackground() == true) // Если найдены
+            if (CheckClass.GoogleChromeBackground() == true) // Если найдены
             {
                 ChromeBackground_CheckBtn.IsChecked = false;
             }
@@ -160,7 +160,7 @@ namespace Debloater.View
                 ChromeBackgroundState.Foreground = System.Windows.Media.Brushes.Aqua;
             }
 
-            if (CheckClass.ChromeHardwareAcceleration() == true) // Если включена
+            if (CheckClass.GoogleChromeHardwareAcceleration() == true) // Если включена
             {
                 // The Checked handler runs here with the Initial field still false and writes
                 // "Будет включено". The following lines replace that text, so they must stay after
@@ -174,7 +174,7 @@ namespace Debloater.View
                 ChromeHardwareAcceleration_CheckBtn.IsChecked = false;
             }
 
-            if (CheckClass.ChromeParallelDownloading() == true) // Если включена
+            if (CheckClass.GoogleChromeParallelDownloading() == true) // Если включена
             {
                 ChromeParallelDownloading_CheckBtn.IsChecked = true;
                 ChromeParallelDownloadingState.Text = "Включена";
@@ -185,7 +185,7 @@ namespace Debloater.View
                 ChromeParallelDownloading_CheckBtn.IsChecked = false;
             }
 
-            if (CheckClass.ChromeGPUrasterization() == true) // Если включена
+            if (CheckClass.GoogleChromeGPUrasterization() == true) // Если включена
             {
                 ChromeGPUrasterization_CheckBtn.IsChecked = true;
                 ChromeGPUrasterizationState.Text = "Включена";
@@ -236,72 +236,72 @@ namespace Debloater.View
             // Удаляем компоненты в зависимости от выбора
             if (ChromeLocales_CheckBtn.IsChecked == true && InitialChromeLocalesState == false)
             {
-                InstallationClass.ChromeLocalesDelete();
+                InstallationClass.GoogleChromeLocalesDelete();
                 Refresh = true;
             }
             if (ChromeInstaller_CheckBtn.IsChecked == true && InitialChromeInstallerState == false)
             {
-                InstallationClass.ChromeInstallerDelete();
+                InstallationClass.GoogleChromeInstallerDelete();
                 Refresh = true;
             }
             if (ChromeUpdate_CheckBtn.IsChecked == true && InitialChromeUpdateState == false)
             {
-                InstallationClass.ChromeUpdateDelete();
+                InstallationClass.GoogleChromeUpdateDelete();
                 Refresh = true;
             }
             if (ChromeGuest_CheckBtn.IsChecked == true && InitialChromeGuestState == false)
             {
-                InstallationClass.ChromeGuestDelete();
+                InstallationClass.GoogleChromeGuestProfileDelete();
                 Refresh = true;
             }
             if (ChromeCache_CheckBtn.IsChecked == true && InitialChromeCacheState == false)
             {
-                InstallationClass.ChromeCacheDelete();
+                InstallationClass.GoogleChromeCacheDelete();
                 Refresh = true;
             }
             // Background is inverted: checked means "turn off". So checked versus a false snapshot
             // calls Off, and unchecked versus a true snapshot calls On.
             if (ChromeBackground_CheckBtn.IsChecked == true && InitialChromeBackgroundState == false) // Если выбрано отключить фоновую работу, и фоновую работу не отключили заранее
             {
-                InstallationClass.ChromeBackgroundOff();
+                InstallationClass.GoogleChromeBackgroundOff();
                 Refresh = true;
             }
             if (ChromeBackground_CheckBtn.IsChecked == false && InitialChromeBackgroundState == true) // Если выбрано включить фоновую работу, и фоновую работу не включили заранее
             {
-                InstallationClass.ChromeBackgroundOn();
+                InstallationClass.GoogleChromeBackgroundOn();
                 Refresh = true;
             }
 
             if (ChromeHardwareAcceleration_CheckBtn.IsChecked == true && InitialChromeHardwareAccelerationState == false) // Если выбрано включить ускорение, и ускорение не включили заранее
             {
-                InstallationClass.ChromeHardwareAccelerationOn();
+                InstallationClass.GoogleChromeHardwareAccelerationOn();
                 Refresh = true;
             }
             if (ChromeHardwareAcceleration_CheckBtn.IsChecked == false && InitialChromeHardwareAccelerationState == true) // Если выбрано отключить ускорение, и ускорение не отключили заранее
             {
-                InstallationClass.ChromeHardwareAccelerationOff();
+                InstallationClass.GoogleChromeHardwareAccelerationOff();
                 Refresh = true;
             }
 
             if (ChromeParallelDownloading_CheckBtn.IsChecked == true && InitialChromeParallelDownloadingState == false) // Если выбрано включить параллельную загрузку, и её не включили заранее
             {
-                InstallationClass.ChromeParallelDownloadingOn();
+                InstallationClass.GoogleChromeParallelDownloadingOn();
                 Refresh = true;
             }
             if (ChromeParallelDownloading_CheckBtn.IsChecked == false && InitialChromeParallelDownloadingState == true) // Если выбрано отключить параллельную загрузку, и её не отключили заранее
             {
-                InstallationClass.ChromeParallelDownloadingOff();
+                InstallationClass.GoogleChromeParallelDownloadingOff();
                 Refresh = true;
             }
 
             if (ChromeGPUrasterization_CheckBtn.IsChecked == true && InitialChromeGPUrasterizationState == false) // Если выбрано включить растеризацию, и её не включили заранее
             {
-                InstallationClass.ChromeGPUrasterizationOn();
+                InstallationClass.GoogleChromeGPUrasterizationOn();
                 Refresh = true;
             }
             if (ChromeGPUrasterization_CheckBtn.IsChecked == false && InitialChromeGPUrasterizationState == true) // Если выбрано отключить растеризацию, и её не отключили заранее
             {
-                InstallationClass.ChromeGPUrasterizationOff();
+                InstallationClass.GoogleChromeGPUrasterizationOff();
                 Refresh = true;
             }
 

@@ -17,6 +17,8 @@ namespace Debloater.ViewModel
             HomePageCommand = new RelayCommand(() => CurrentView = null);
             SettingsPageCommand = new RelayCommand(() => CurrentView = new Pages.Settings());
             DiscordPageCommand = new RelayCommand(() => CurrentView = new Pages.DiscordPage());
+            // Only the Telegram page's own refresh runs it.
+            TelegramPageCommand = new RelayCommand(() => CurrentView = new View.TelegramPage());
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -34,6 +36,7 @@ namespace Debloater.ViewModel
         public ICommand HomePageCommand { get; }
         public ICommand SettingsPageCommand { get; }
         public ICommand DiscordPageCommand { get; }
+        public ICommand TelegramPageCommand { get; }
 
         private class RelayCommand : ICommand
         {
