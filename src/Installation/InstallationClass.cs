@@ -559,17 +559,19 @@ namespace Debloater.Installation
         {
             if (File.Exists(file))
             {
-                Encoding bytes = Encoding.GetEncoding(28591);
-                string text = File.ReadAllText(file, bytes);
+                // Latin-1 maps each byte to one character and back, so no byte is changed.
+                Encoding latin1 = Encoding.GetEncoding(28591);
+                string text = File.ReadAllText(file, latin1);
                 foreach (string other in others)
                 {
-                    text = text.Replace(bytes.GetString(Encoding.UTF8.GetBytes(other)), "");
+                    text = text.Replace(latin1.GetString(Encoding.UTF8.GetBytes(other)), "");
                 }
-                if (wanted != null && !text.Contains(bytes.GetString(Encoding.UTF8.GetBytes(wanted))))
+                string pattern = wanted == null ? null : latin1.GetString(Encoding.UTF8.GetBytes(wanted));
+                if (pattern != null && !text.Contains(pattern))
                 {
-                    text += bytes.GetString(Encoding.UTF8.GetBytes(wanted));
+                    text += pattern;
                 }
-                File.WriteAllText(file, text, bytes);
+                File.WriteAllText(file, text, latin1);
             }
         }
 

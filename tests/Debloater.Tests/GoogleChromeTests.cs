@@ -47,8 +47,7 @@ namespace Debloater.Tests
             InstallationClass.GoogleChromeGuestProfileDelete();
             InstallationClass.GoogleChromeCacheDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.All(kept, path => Assert.True(File.Exists(path), path));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]
@@ -71,8 +70,7 @@ namespace Debloater.Tests
 
             InstallationClass.GoogleChromeCacheDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.All(kept, path => Assert.True(File.Exists(path), path));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]

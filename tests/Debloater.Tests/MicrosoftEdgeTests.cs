@@ -43,8 +43,7 @@ namespace Debloater.Tests
             InstallationClass.MicrosoftEdgeGuestProfileDelete();
             InstallationClass.MicrosoftEdgeCacheDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.All(kept, path => Assert.True(File.Exists(path), path));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]

@@ -39,6 +39,13 @@ namespace Debloater.Tests
             return Path.Combine(all);
         }
 
+        /// <summary>The step removed every file of the first list and none of the second.</summary>
+        protected static void AssertRemovedAndKept(string[] removed, string[] kept)
+        {
+            Assert.All(removed, path => Assert.False(File.Exists(path), path));
+            Assert.All(kept, path => Assert.True(File.Exists(path), path));
+        }
+
         /// <summary>Creates the file (and its folders) with the given number of bytes.</summary>
         protected static string MakeFile(string path, int size = 10)
         {

@@ -45,8 +45,7 @@ namespace Debloater.Tests
             InstallationClass.YandexUnnecessaryFilesDelete();
             InstallationClass.YandexCacheDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.All(kept, path => Assert.True(File.Exists(path), path));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]
