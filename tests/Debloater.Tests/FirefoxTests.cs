@@ -23,16 +23,17 @@ namespace Debloater.Tests
                 MakeFile(Path.Combine(InstallDir, "updater.exe")),
                 MakeFile(Path.Combine(Home, "work", "Mozilla Maintenance Service", "maintenanceservice.exe")),
             };
-            string browser = MakeFile(Path.Combine(InstallDir, "firefox.exe"));
-            string roamingProfile = MakeFile(Special(Environment.SpecialFolder.ApplicationData, "Mozilla", "Firefox", "Profiles", "x.default", "places.sqlite"));
+            string[] kept =
+            {
+                MakeFile(Path.Combine(InstallDir, "firefox.exe")),
+                MakeFile(Special(Environment.SpecialFolder.ApplicationData, "Mozilla", "Firefox", "Profiles", "x.default", "places.sqlite")),
+            };
 
             InstallationClass.FirefoxCacheDelete();
             InstallationClass.FirefoxInstallerDelete();
             InstallationClass.FirefoxUpdateDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.True(File.Exists(browser));
-            Assert.True(File.Exists(roamingProfile));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]

@@ -33,16 +33,17 @@ namespace Debloater.Tests
                 MakeFile(Path.Combine(SteamDir, "steamapps", "shadercache", "depotcache", "qt_ipc", "pkg")),
                 MakeFile(Special(Environment.SpecialFolder.LocalApplicationData, "Steam", "htmlcache", "index")),
             };
-            string userConfig = MakeFile(Path.Combine(SteamDir, "userdata", "123", "config", "localconfig.vdf"));
-            string game = MakeFile(Path.Combine(SteamDir, "steamapps", "common", "Game", "game.exe"));
+            string[] kept =
+            {
+                MakeFile(Path.Combine(SteamDir, "userdata", "123", "config", "localconfig.vdf")),
+                MakeFile(Path.Combine(SteamDir, "steamapps", "common", "Game", "game.exe")),
+            };
 
             InstallationClass.SteamCacheDelete();
             InstallationClass.SteamControllerConfigsDelete();
             InstallationClass.SteamInstallationPackagesDelete();
 
-            Assert.All(removed, path => Assert.False(File.Exists(path), path));
-            Assert.True(File.Exists(userConfig));
-            Assert.True(File.Exists(game));
+            AssertRemovedAndKept(removed, kept);
         }
 
         [Fact]
