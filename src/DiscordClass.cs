@@ -4,12 +4,13 @@ using DiscordRPC;
 namespace Debloater
 {
     /// <summary>
-    /// Holds the program's one Discord Rich Presence client. It is created with the class, so it
-    /// is never null; the window connects it only when App.config holds an application ID.
+    /// Holds the program's one Discord Rich Presence client. It is null when App.config holds no
+    /// application ID, so nothing is created, connected or sent; the window connects it otherwise.
     /// </summary>
     internal static class DiscordClass
     {
-        public static readonly DiscordRpcClient DiscordRpcClient = new DiscordRpcClient(ApplicationId);
+        public static readonly DiscordRpcClient DiscordRpcClient =
+            string.IsNullOrWhiteSpace(ApplicationId) ? null : new DiscordRpcClient(ApplicationId);
 
         public static string ApplicationId => ConfigurationManager.AppSettings["DiscordApplicationId"] ?? "";
     }

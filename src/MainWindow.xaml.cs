@@ -26,11 +26,8 @@ namespace Debloater
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // Without an application ID there is nothing to connect to.
-            if (!string.IsNullOrWhiteSpace(DiscordClass.ApplicationId))
-            {
-                DiscordClass.DiscordRpcClient.Initialize();
-            }
+            // Without an application ID there is no client to connect.
+            DiscordClass.DiscordRpcClient?.Initialize();
         }
 
         private void MainWindow_ContentRendered(object sender, System.EventArgs e)
@@ -40,7 +37,7 @@ namespace Debloater
 
         private void MainWindow_Closing(object sender, CancelEventArgs e)
         {
-            DiscordClass.DiscordRpcClient.Dispose();
+            DiscordClass.DiscordRpcClient?.Dispose();
         }
 
         private void MainWindow_MouseMove(object sender, MouseEventArgs e)

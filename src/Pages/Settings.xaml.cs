@@ -71,7 +71,7 @@ namespace Debloater.Pages
             // Runs only when the fade-out finishes, not when the box is unchecked.
             fadeOutAnimation.Completed += (s, args) =>
             {
-                DiscordClass.DiscordRpcClient.ClearPresence();
+                DiscordClass.DiscordRpcClient?.ClearPresence();
                 DiscordRPC_Explanation.Visibility = Visibility.Collapsed;
             };
             DiscordRPC_ContentExplanation.BeginAnimation(OpacityProperty, fadeOutAnimation);

@@ -6,14 +6,14 @@ namespace Debloater.Startup
     internal static class Startup
     {
         /// <summary>
-        /// Shows the open page in the Discord presence while the Settings toggle is on. An
-        /// unconnected client only keeps the presence, so nothing is sent without an application ID.
+        /// Shows the open page in the Discord presence while the Settings toggle is on. Without an
+        /// application ID there is no client, so nothing is sent.
         /// </summary>
         public static void UpdateDiscord(string page)
         {
             if (CheckClass.DiscordRPC())
             {
-                DiscordClass.DiscordRpcClient.SetPresence(new RichPresence { Details = page });
+                DiscordClass.DiscordRpcClient?.SetPresence(new RichPresence { Details = page });
             }
         }
     }

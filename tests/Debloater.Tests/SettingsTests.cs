@@ -13,6 +13,8 @@ namespace Debloater.Tests
             InstallationClass.DiscordRPCOn();
             Assert.True(CheckClass.AutoUpdate());
             Assert.True(CheckClass.DiscordRPC());
+            // Without an application ID, as shipped, showing the page in the presence does nothing.
+            Startup.Startup.UpdateDiscord("Settings");
 
             InstallationClass.AutoUpdateOff();
             InstallationClass.DiscordRPCOff();
