@@ -1137,7 +1137,7 @@ namespace Debloater.Check
         }
         /// <summary>
         /// The install folder comes from the command registered for the steam: protocol. The regex
-        /// captures everything before ` -- "%1"`. If the default value is absent, ?. passes null to
+        /// captures the exe path before ` -- "%1"`, inside its quotes when it has them. If the default value is absent, ?. passes null to
         /// Regex.Match, which throws, and the catch reports it.
         /// </summary>
         public static long SteamCacheSize()
@@ -1152,7 +1152,7 @@ namespace Debloater.Check
 
                 if (key != null)
                 {
-                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"(.+) -- ""%1""");
+                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"""?(.+?)""? -- ""%1""");
 
                     if (match.Success)
                     {
@@ -1232,7 +1232,7 @@ namespace Debloater.Check
 
                 if (key != null)
                 {
-                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"(.+) -- ""%1""");
+                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"""?(.+?)""? -- ""%1""");
 
                     if (match.Success)
                     {
@@ -1268,7 +1268,7 @@ namespace Debloater.Check
 
                 if (key != null)
                 {
-                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"(.+) -- ""%1""");
+                    Match match = Regex.Match(key.GetValue(null)?.ToString(), @"""?(.+?)""? -- ""%1""");
 
                     if (match.Success)
                     {
@@ -1775,8 +1775,8 @@ namespace Debloater.Check
                 string userProfileDefaultPath = Path.Combine(userProfilePath, "Default");
                 string userProfileProfilePath = Path.Combine(userProfilePath, "Profile");
 
-                // The folder is listed before its existence check. If User Data is missing, this
-                // throws DirectoryNotFoundException, which the catch reports.
+                // If User Data is missing, listing it throws DirectoryNotFoundException, which the
+                // catch reports.
                 string[] subdirectories = Directory.GetDirectories(userProfilePath);
 
                 Parallel.ForEach(subdirectories, folder =>

@@ -352,7 +352,7 @@ namespace Debloater.Installation
             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey("steam\\Shell\\Open\\Command"))
             {
                 string command = key?.GetValue(null)?.ToString();
-                Match match = command == null ? Match.Empty : Regex.Match(command, @"(.+) -- ""%1""");
+                Match match = command == null ? Match.Empty : Regex.Match(command, @"""?(.+?)""? -- ""%1""");
                 return match.Success ? Path.GetDirectoryName(match.Groups[1].Value) : null;
             }
         }

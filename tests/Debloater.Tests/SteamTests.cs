@@ -14,7 +14,8 @@ namespace Debloater.Tests
         {
             using (RegistryKey key = Registry.ClassesRoot.CreateSubKey("steam\\Shell\\Open\\Command"))
             {
-                key.SetValue("", Path.Combine(SteamDir, "steam.exe") + " -- \"%1\"");
+                // The quoted form that Steam writes.
+                key.SetValue("", "\"" + Path.Combine(SteamDir, "steam.exe") + "\" -- \"%1\"");
             }
         }
 
