@@ -12,6 +12,6 @@ namespace Debloater
         public static readonly DiscordRpcClient DiscordRpcClient =
             string.IsNullOrWhiteSpace(ApplicationId) ? null : new DiscordRpcClient(ApplicationId);
 
-        public static string ApplicationId => ConfigurationManager.AppSettings["DiscordApplicationId"] ?? "";
+        private static string ApplicationId => ConfigurationManager.AppSettings["DiscordApplicationId"] ?? "";
     }
 }

@@ -1137,8 +1137,9 @@ namespace Debloater.Check
         }
         /// <summary>
         /// The install folder comes from the command registered for the steam: protocol. The regex
-        /// captures the exe path before ` -- "%1"`, inside its quotes when it has them. If the default value is absent, ?. passes null to
-        /// Regex.Match, which throws, and the catch reports it.
+        /// captures the exe path before ` -- "%1"`, inside its quotes when it has them. If the
+        /// default value is absent, ?. passes null to Regex.Match, which throws, and the catch
+        /// reports it.
         /// </summary>
         public static long SteamCacheSize()
         {
