@@ -22,9 +22,11 @@ namespace Debloater.Check
         private static bool CheckRegistryValue(string keyPath, string valueName)
         {
             // Only a value that comes back boxed as an int (a DWORD) and is nonzero counts as set.
-            // A string or QWORD value reads as false, and so does a missing key, because
-            // Registry.GetValue returns null for it.
-            if (Registry.GetValue(keyPath, valueName, -1) is int regValue && regValue != 0) return true;
+            // A string or QWORD value reads as false, and so does a missing key or value, because
+            // Registry.GetValue then returns null. A path without a hive name is read under the
+            // current user, as the other checks here open their relative paths.
+            if (!keyPath.StartsWith("HKEY_", StringComparison.OrdinalIgnoreCase)) keyPath = Registry.CurrentUser.Name + @"\" + keyPath;
+            if (Registry.GetValue(keyPath, valueName, null) is int regValue && regValue != 0) return true;
             else return false;
         }
 
@@ -79,9 +81,9 @@ namespace Debloater.Check
 
         public static bool DiscordCache()
         {
-            // GetDirectories throws when the folder does not exist, so this check assumes the
-            // app's data folder is present.
-            string[] subdirectories = Directory.GetDirectories(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("RGlzY29yZA=="))));
+            // A missing data folder means the app is not installed, and reads as an empty one.
+            string cachePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("RGlzY29yZA==")));
+            string[] subdirectories = Directory.Exists(cachePath) ? Directory.GetDirectories(cachePath) : new string[0];
             // True as soon as any subfolder has a name other than the one excluded name, compared
             // case-insensitively. An empty folder gives false, and so does a folder holding only
             // the excluded subfolder.
@@ -90,9 +92,10 @@ namespace Debloater.Check
 
         public static bool DiscordLocales()
         {
-            // The app folder comes from GetDiscordAppFolder, so this check depends on that lookup
-            // succeeding.
-            string localesPath = Path.Combine(GetDiscordAppFolder(), Encoding.UTF8.GetString(Convert.FromBase64String("bG9jYWxlcw==")));
+            // Without an app folder the app is not installed, and there is nothing to offer.
+            string appFolder = GetDiscordAppFolder();
+            if (appFolder == null) return false;
+            string localesPath = Path.Combine(appFolder, Encoding.UTF8.GetString(Convert.FromBase64String("bG9jYWxlcw==")));
             if (Directory.Exists(localesPath))
             {
                 // GetFileSystemEntries returns both files and subfolders, so a stray subfolder
@@ -112,7 +115,10 @@ namespace Debloater.Check
         /// </summary>
         public static bool DiscordAppAsar()
         {
-            string appPath = Path.Combine(GetDiscordAppFolder(), Encoding.UTF8.GetString(Convert.FromBase64String("cmVzb3VyY2Vz")));
+            string appFolder = GetDiscordAppFolder();
+            // Without an app folder there is no resources folder either, which reports true.
+            if (appFolder == null) return true;
+            string appPath = Path.Combine(appFolder, Encoding.UTF8.GetString(Convert.FromBase64String("cmVzb3VyY2Vz")));
             if (Directory.Exists(appPath))
             {
                 string appTemp = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Encoding.UTF8.GetString(Convert.FromBase64String("YXBwLmFzYXI=")));
@@ -168,9 +174,9 @@ namespace Debloater.Check
 
         public static bool DiscordModules()
         {
-            // A null folder from the lookup reaches Path.Combine directly, so this check depends
-            // on GetDiscordAppFolder succeeding.
+            // Without an app folder the app is not installed, and there is nothing to offer.
             string appFolderPath = GetDiscordAppFolder();
+            if (appFolderPath == null) return false;
             string modulesPath = Path.Combine(appFolderPath, Encoding.UTF8.GetString(Convert.FromBase64String("bW9kdWxlcw==")));
             if (Directory.Exists(modulesPath))
             {
@@ -198,6 +204,7 @@ namespace Debloater.Check
         public static bool DiscordOverlay()
         {
             string discordFolder = GetDiscordAppFolder();
+            if (discordFolder == null) return false;
             // The relative part is one fixed string with a forward slash inside it. Path.Combine
             // keeps that string as-is, and Windows accepts either separator.
             string overlayPath = Path.Combine(discordFolder, Encoding.UTF8.GetString(Convert.FromBase64String("bW9kdWxlcy9kaXNjb3JkX292ZXJsYXkyLWF0LW9uY2U=")));
@@ -248,9 +255,9 @@ namespace Debloater.Check
 
         public static bool DiscordPTBCache()
         {
-            // GetDirectories throws when this folder does not exist, so the check assumes it is
-            // present.
-            string[] subdirectories = Directory.GetDirectories(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("RGlzY29yZCBQVEI="))));
+            // A missing folder reads as an empty one.
+            string cachePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("RGlzY29yZCBQVEI=")));
+            string[] subdirectories = Directory.Exists(cachePath) ? Directory.GetDirectories(cachePath) : new string[0];
             // True as soon as any subfolder has a name other than the excluded one, compared
             // case-insensitively; an empty folder gives false.
             return subdirectories.Any(subdirectory => string.Equals(Path.GetFileName(subdirectory), Encoding.UTF8.GetString(Convert.FromBase64String("Q2FjaGU=")), StringComparison.OrdinalIgnoreCase) == false);
@@ -258,7 +265,9 @@ namespace Debloater.Check
 
         public static bool DiscordPTBLocales()
         {
-            string localesPath = Path.Combine(GetDiscordPTBAppFolder(), Encoding.UTF8.GetString(Convert.FromBase64String("bG9jYWxlcw==")));
+            string appFolder = GetDiscordPTBAppFolder();
+            if (appFolder == null) return false;
+            string localesPath = Path.Combine(appFolder, Encoding.UTF8.GetString(Convert.FromBase64String("bG9jYWxlcw==")));
             if (Directory.Exists(localesPath))
             {
                 string[] files = Directory.GetFileSystemEntries(localesPath);
@@ -275,7 +284,10 @@ namespace Debloater.Check
         /// </summary>
         public static bool DiscordPTBAppAsar()
         {
-            string appPath = Path.Combine(GetDiscordPTBAppFolder(), Encoding.UTF8.GetString(Convert.FromBase64String("cmVzb3VyY2Vz")));
+            string appFolder = GetDiscordPTBAppFolder();
+            // Without an app folder there is no resources folder either, which reports true.
+            if (appFolder == null) return true;
+            string appPath = Path.Combine(appFolder, Encoding.UTF8.GetString(Convert.FromBase64String("cmVzb3VyY2Vz")));
             if (Directory.Exists(appPath))
             {
                 string appTemp = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Encoding.UTF8.GetString(Convert.FromBase64String("YXBwLmFzYXI=")));
@@ -327,6 +339,7 @@ namespace Debloater.Check
         public static bool DiscordPTBModules()
         {
             string appFolderPath = GetDiscordPTBAppFolder();
+            if (appFolderPath == null) return false;
             string modulesPath = Path.Combine(appFolderPath, Encoding.UTF8.GetString(Convert.FromBase64String("bW9kdWxlcw==")));
             if (Directory.Exists(modulesPath))
             {
@@ -351,6 +364,7 @@ namespace Debloater.Check
         public static bool DiscordPTBOverlay()
         {
             string discordFolder = GetDiscordPTBAppFolder();
+            if (discordFolder == null) return false;
             string overlayPath = Path.Combine(discordFolder, Encoding.UTF8.GetString(Convert.FromBase64String("bW9kdWxlcy9kaXNjb3JkX292ZXJsYXkyLWF0LW9uY2U=")));
             if (Directory.Exists(overlayPath))
             {
@@ -627,9 +641,7 @@ namespace Debloater.Check
 
         public static bool GoogleChromeHardwareAcceleration()
         {
-            // The last segment is tested with Directory.Exists, so this branch runs only when that
-            // name is a folder.
-            string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("TG9jYWwgU3RhdGU=")));
+            string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")));
             if (Directory.Exists(defaultPath))
             {
                 string stateFile = Path.Combine(defaultPath, Encoding.UTF8.GetString(Convert.FromBase64String("aGFyZHdhcmVfYWNjZWxlcmF0aW9uX21vZGUucHJldmlvdXMuanNvbg==")));
@@ -680,8 +692,9 @@ namespace Debloater.Check
         /// </summary>
         public static bool? GoogleChromeGPUrasterization()
         {
-            // Built under the Desktop special folder, with the last segment tested as a directory.
-            string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZVxVc2VyIERhdGE=")), Encoding.UTF8.GetString(Convert.FromBase64String("RGVmYXVsdA==")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVyZW5jZXM=")));
+            // Built under local app data, as the browser's other checks are, with the last segment
+            // tested as a directory.
+            string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZVxVc2VyIERhdGE=")), Encoding.UTF8.GetString(Convert.FromBase64String("RGVmYXVsdA==")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVyZW5jZXM=")));
             if (Directory.Exists(defaultPath))
             {
                 string lsFile = Path.Combine(defaultPath, Encoding.UTF8.GetString(Convert.FromBase64String("UHJldmVyZW5jZXMg")));
@@ -755,7 +768,7 @@ namespace Debloater.Check
                     return true;
                 }
             }
-            // This path has no hive prefix, so Registry.GetValue cannot resolve it.
+            // This path has no hive prefix, so CheckRegistryValue reads it under the current user.
             if (CheckRegistryValue(Encoding.UTF8.GetString(Convert.FromBase64String("U09GVFdBUkVcQ2xhc3Nlc1xZRkh0dHBcU2hlbGxcT3BlblxjdXJyZW50dmVyc2lvbg==")), Encoding.UTF8.GetString(Convert.FromBase64String("ZGVidWdwb3J0"))))
             {
                 return true;

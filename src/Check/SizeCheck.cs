@@ -1045,7 +1045,7 @@ namespace Debloater.Check
             {
                 string[] directoryPaths = {
                             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Mozilla\Firefox\Profiles"),
-                            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Local\Microsoft\Windows\WER"),
+                            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Microsoft\Windows\WER"),
                             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"CrashDumps"),
                             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Microsoft\Windows\WER")
                         };

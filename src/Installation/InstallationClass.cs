@@ -433,7 +433,7 @@ namespace Debloater.Installation
             Run(() =>
             {
                 DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Mozilla\Firefox\Profiles"));
-                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Local\Microsoft\Windows\WER"));
+                DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Microsoft\Windows\WER"));
                 DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"CrashDumps"));
                 DeleteEntry(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Microsoft\Windows\WER"));
                 string profileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Mozilla\Firefox\Profiles");
@@ -635,7 +635,7 @@ namespace Debloater.Installation
             Run(() => SetStatePattern(ChromeBackgroundFile, Encoding.UTF8.GetString(Convert.FromBase64String("ImJhY2tncm91bmRfbW9kZSI6ZmFsc2Uu"))));
         }
 
-        private static string ChromeHardwareAccelerationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("TG9jYWwgU3RhdGU=")), Encoding.UTF8.GetString(Convert.FromBase64String("aGFyZHdhcmVfYWNjZWxlcmF0aW9uX21vZGUucHJldmlvdXMuanNvbg==")));
+        private static string ChromeHardwareAccelerationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZQ==")), Encoding.UTF8.GetString(Convert.FromBase64String("VXNlciBEYXRh")), Encoding.UTF8.GetString(Convert.FromBase64String("aGFyZHdhcmVfYWNjZWxlcmF0aW9uX21vZGUucHJldmlvdXMuanNvbg==")));
 
         public static void GoogleChromeHardwareAccelerationOn()
         {
@@ -664,7 +664,7 @@ namespace Debloater.Installation
             Run(() => SetStatePattern(ChromeParallelDownloadingFile, null, Encoding.UTF8.GetString(Convert.FromBase64String("AUwBL30MezEsIkUiOnswLCJQIjowLCJWIjpmYWxzZX19VA==")), Encoding.UTF8.GetString(Convert.FromBase64String("AUwBLTBUewExLCJFIjp7MCwiUCI6MCwiViI6dHJ1ZX19VA=="))));
         }
 
-        private static string ChromeGPUrasterizationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZVxVc2VyIERhdGE=")), Encoding.UTF8.GetString(Convert.FromBase64String("RGVmYXVsdA==")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVyZW5jZXM=")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJldmVyZW5jZXMg")));
+        private static string ChromeGPUrasterizationFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("R29vZ2xlXENocm9tZVxVc2VyIERhdGE=")), Encoding.UTF8.GetString(Convert.FromBase64String("RGVmYXVsdA==")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVyZW5jZXM=")), Encoding.UTF8.GetString(Convert.FromBase64String("UHJldmVyZW5jZXMg")));
 
         public static void GoogleChromeGPUrasterizationOn()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Debloater.Check;
 using Debloater.Installation;
 using Xunit;
 
@@ -24,6 +25,16 @@ namespace Debloater.Tests
             Assert.False(Directory.Exists(Path.Combine(local, "packages")));
             Assert.True(File.Exists(login));
             Assert.True(File.Exists(updater));
+        }
+
+        [Fact]
+        public void ChecksWithNothingInstalledOfferNothing()
+        {
+            Assert.False(CheckClass.DiscordPTBCache());
+            Assert.False(CheckClass.DiscordPTBLocales());
+            Assert.False(CheckClass.DiscordPTBModules());
+            Assert.False(CheckClass.DiscordPTBOverlay());
+            Assert.True(CheckClass.DiscordPTBAppAsar());
         }
     }
 }

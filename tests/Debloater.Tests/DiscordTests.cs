@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Debloater.Check;
 using Debloater.Installation;
 using Xunit;
 
@@ -69,6 +70,17 @@ namespace Debloater.Tests
 
             Assert.False(Directory.Exists(Roaming));
             Assert.False(Directory.Exists(Local));
+        }
+
+        [Fact]
+        public void ChecksWithNothingInstalledOfferNothing()
+        {
+            Assert.False(CheckClass.DiscordCache());
+            Assert.False(CheckClass.DiscordLocales());
+            Assert.False(CheckClass.DiscordModules());
+            Assert.False(CheckClass.DiscordOverlay());
+            // The page locks the archive row on true, as it does when the resources folder is gone.
+            Assert.True(CheckClass.DiscordAppAsar());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Debloater.Check;
 using Debloater.Installation;
 using Microsoft.Win32;
 using Xunit;
@@ -86,6 +87,13 @@ namespace Debloater.Tests
 
             Assert.True(File.Exists(installer));
             Assert.True(File.Exists(locale));
+        }
+
+        [Fact]
+        public void UpdateCheckWithNoUpdaterAndNoPolicySetOffersNothing()
+        {
+            // A policy key without its value, or a policy path with no hive name, is not a policy.
+            Assert.False(CheckClass.GoogleChromeUpdate());
         }
     }
 }
