@@ -167,8 +167,6 @@ namespace Debloater.Pages
             long totalSize = 0;
             var getTasks = new List<Task>();
 
-            await Task.WhenAll(getTasks);
-
             // A row gets a size text only when its measured size is non-zero. Otherwise its size
             // TextBlock stays empty. The size is measured once here and again inside the task.
             if (SizeCheck.DiscordPTBModulesSize() != 0)
@@ -242,6 +240,8 @@ namespace Debloater.Pages
                     });
                 }));
             }
+
+            await Task.WhenAll(getTasks);
 
             // Setting IsChecked here raises the Checked/Unchecked handlers. Those handlers call
             // UpdateChangesMade before the Initial* fields are set, which is why the Apply button
@@ -382,39 +382,39 @@ namespace Debloater.Pages
             CloseProcess.DiscordPTBKill();
             Thread.Sleep(StaticData.KillWait);
 
-            // Only a box that went from unchecked at load to checked now triggers an action.
-            // Unchecking a box that started checked performs nothing here.
+            // Only a box that was checked at load and is still checked triggers an action. A row
+            // locked at load starts unchecked, and unchecking a box performs nothing here.
             bool modify = false;
 
             // Apply Changes based on CheckBox states
-            if (DiscordPTBCache_CheckBtn.IsChecked == true && !InitialDiscordPTBCacheState)
+            if (DiscordPTBCache_CheckBtn.IsChecked == true && InitialDiscordPTBCacheState)
             {
                 InstallationClass.DiscordPTBCacheDelete();
                 modify = true;
             }
-            if (DiscordPTBLocales_CheckBtn.IsChecked == true && !InitialDiscordPTBLocalesState)
+            if (DiscordPTBLocales_CheckBtn.IsChecked == true && InitialDiscordPTBLocalesState)
             {
                 InstallationClass.DiscordPTBLocalesDelete();
                 modify = true;
             }
             // For App Asar, checked means install rather than delete, matching its inverted load
             // logic.
-            if (DiscordPTBAppAsar_CheckBtn.IsChecked == true && !InitialDiscordPTBAppAsarState)
+            if (DiscordPTBAppAsar_CheckBtn.IsChecked == true && InitialDiscordPTBAppAsarState)
             {
                 InstallationClass.DiscordPTBAppAsarInstall();
                 modify = true;
             }
-            if (DiscordPTBUnnecessaryFiles_CheckBtn.IsChecked == true && !InitialDiscordPTBUnnecessaryFilesState)
+            if (DiscordPTBUnnecessaryFiles_CheckBtn.IsChecked == true && InitialDiscordPTBUnnecessaryFilesState)
             {
                 InstallationClass.DiscordPTBUnnecessaryFilesDelete();
                 modify = true;
             }
-            if (DiscordPTBModules_CheckBtn.IsChecked == true && !InitialDiscordPTBModulesState)
+            if (DiscordPTBModules_CheckBtn.IsChecked == true && InitialDiscordPTBModulesState)
             {
                 InstallationClass.DiscordPTBModulesDelete();
                 modify = true;
             }
-            if (DiscordPTBOverlay_CheckBtn.IsChecked == true && !InitialDiscordPTBOverlayState)
+            if (DiscordPTBOverlay_CheckBtn.IsChecked == true && InitialDiscordPTBOverlayState)
             {
                 InstallationClass.DiscordPTBOverlayDelete();
                 modify = true;
@@ -581,16 +581,39 @@ namespace Debloater.Pages
         }
 
         /// <summary>
-        /// This sets every box regardless of IsEnabled, including rows that were locked at load.
+        /// Only enabled boxes are set, as in UncheckAll, so rows locked at load keep their state.
         /// </summary>
         private void CheckAll_Click(object sender, RoutedEventArgs e)
         {
-            DiscordPTBModules_CheckBtn.IsChecked = true;
-            DiscordPTBOverlay_CheckBtn.IsChecked = true;
-            DiscordPTBLocales_CheckBtn.IsChecked = true;
-            DiscordPTBAppAsar_CheckBtn.IsChecked = true;
-            DiscordPTBUnnecessaryFiles_CheckBtn.IsChecked = true;
-            DiscordPTBCache_CheckBtn.IsChecked = true;
+            if (DiscordPTBModules_CheckBtn.IsEnabled)
+            {
+                DiscordPTBModules_CheckBtn.IsChecked = true;
+            }
+
+            if (DiscordPTBOverlay_CheckBtn.IsEnabled)
+            {
+                DiscordPTBOverlay_CheckBtn.IsChecked = true;
+            }
+
+            if (DiscordPTBLocales_CheckBtn.IsEnabled)
+            {
+                DiscordPTBLocales_CheckBtn.IsChecked = true;
+            }
+
+            if (DiscordPTBAppAsar_CheckBtn.IsEnabled)
+            {
+                DiscordPTBAppAsar_CheckBtn.IsChecked = true;
+            }
+
+            if (DiscordPTBUnnecessaryFiles_CheckBtn.IsEnabled)
+            {
+                DiscordPTBUnnecessaryFiles_CheckBtn.IsChecked = true;
+            }
+
+            if (DiscordPTBCache_CheckBtn.IsEnabled)
+            {
+                DiscordPTBCache_CheckBtn.IsChecked = true;
+            }
         }
 
         /// <summary>

@@ -122,8 +122,6 @@ namespace Debloater.Pages
             long totalSize = 0;
             List<Task> tasks = new List<Task>();
 
-            await Task.WhenAll(tasks);
-
             if (SizeCheck.DiscordModulesSize() != 0)
             {
                 tasks.Add(Task.Run(() =>
@@ -188,6 +186,8 @@ namespace Debloater.Pages
                     });
                 }));
             }
+
+            await Task.WhenAll(tasks);
 
             Dispatcher.Invoke(() =>
             {

@@ -33,17 +33,28 @@ public partial class Firefox : UserControl
 		this.Loaded += this.MainContent_Loaded;
 	}
 
+	/// <summary>
+	/// Only enabled boxes are touched here and in UncheckAll; disabled ones were set unchecked
+	/// during load for items already gone.
+	/// </summary>
 	private void CheckAll_Click(object sender, RoutedEventArgs e)
 	{
-		this.FirefoxUpdate_CheckBtn.IsChecked = true;
-		this.FirefoxInstaller_CheckBtn.IsChecked = true;
-		this.FirefoxCache_CheckBtn.IsChecked = true;
+		if (this.FirefoxUpdate_CheckBtn.IsEnabled)
+		{
+			this.FirefoxUpdate_CheckBtn.IsChecked = true;
+		}
+
+		if (this.FirefoxInstaller_CheckBtn.IsEnabled)
+		{
+			this.FirefoxInstaller_CheckBtn.IsChecked = true;
+		}
+
+		if (this.FirefoxCache_CheckBtn.IsEnabled)
+		{
+			this.FirefoxCache_CheckBtn.IsChecked = true;
+		}
 	}
 
-	/// <summary>
-	/// Only enabled boxes are touched; disabled ones were set unchecked during load for items
-	/// already gone.
-	/// </summary>
 	private void UncheckAll_Click(object sender, RoutedEventArgs e)
 	{
 		if (this.FirefoxUpdate_CheckBtn.IsEnabled)
@@ -77,7 +88,7 @@ public partial class Firefox : UserControl
 		// variable to refresh page if change
 		var changes = false;
 
-		if (this.FirefoxCache_CheckBtn.IsChecked == false && !this.InitialFireFoxCacheState)
+		if (this.FirefoxCache_CheckBtn.IsChecked == true && this.InitialFireFoxCacheState)
 		{
 			// delete FireFox file cache update
 			InstallationClass.FirefoxCacheDelete();
@@ -85,7 +96,7 @@ public partial class Firefox : UserControl
 			changes = true;
 		}
 
-		if (this.FirefoxInstaller_CheckBtn.IsChecked == false && !this.InitialFireFoxInstallerState)
+		if (this.FirefoxInstaller_CheckBtn.IsChecked == true && this.InitialFireFoxInstallerState)
 		{
 			// delete FireFox installer files
 			InstallationClass.FirefoxInstallerDelete();
@@ -93,7 +104,7 @@ public partial class Firefox : UserControl
 			changes = true;
 		}
 
-		if (this.FirefoxUpdate_CheckBtn.IsChecked == false && !this.InitialFireFoxUpdateState)
+		if (this.FirefoxUpdate_CheckBtn.IsChecked == true && this.InitialFireFoxUpdateState)
 		{
 			// delete FireFox file update
 			InstallationClass.FirefoxUpdateDelete();

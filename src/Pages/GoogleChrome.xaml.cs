@@ -36,7 +36,6 @@ namespace Debloater.Pages
         {
             long totalSize = 0;
             List<Task> tasks = new List<Task>();
-            await Task.WhenAll(tasks);
 
             // A size of zero skips the task, so that row's size text stays empty. The size is read
             // once for the test and again inside the task.
@@ -106,6 +105,8 @@ namespace Debloater.Pages
                     });
                 }));
             }
+
+            await Task.WhenAll(tasks);
 
             // The check boxes can only be set on the UI thread, and their initial values must be
             // set before the baseline states below are captured.
@@ -577,7 +578,7 @@ namespace Debloater.Pages
             // independently, but only one can match because the baseline is a plain bool.
             if (InitialGoogleChromeHardwareAccelerationState)
             {
-                GoogleChromeHardwareAcceleration_State.Text = "(Disabled – Changes Pending Restart)";
+                GoogleChromeHardwareAcceleration_State.Text = "(Enabled)";
                 GoogleChromeHardwareAcceleration_State.Foreground = new SolidColorBrush(Color.FromRgb(255, 127, 0));
             }
 
@@ -752,7 +753,7 @@ namespace Debloater.Pages
             DoubleAnimation animation = new DoubleAnimation
             {
                 From = 0,
-                To = 400,
+                To = 1,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
 
@@ -763,7 +764,7 @@ namespace Debloater.Pages
         {
             DoubleAnimation animation = new DoubleAnimation
             {
-                From = 400,
+                From = 1,
                 To = 0,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
@@ -788,7 +789,7 @@ namespace Debloater.Pages
             DoubleAnimation animation = new DoubleAnimation
             {
                 From = 0,
-                To = 441,
+                To = 1,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
 
@@ -799,7 +800,7 @@ namespace Debloater.Pages
         {
             DoubleAnimation animation = new DoubleAnimation
             {
-                From = 441,
+                From = 1,
                 To = 0,
                 Duration = TimeSpan.FromSeconds(0.2)
             };

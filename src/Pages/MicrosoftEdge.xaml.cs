@@ -314,39 +314,39 @@ namespace Debloater.Pages
 
             bool NeedRestartPage = false;
 
-            // A delete runs only when the box is ticked now and was unticked at load. A box that
-            // was ticked at load and is still ticked triggers nothing.
-            if (MicrosoftEdgeLocales_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeLocalesState)
+            // A delete runs when the box is ticked now and its item was found at load. A box that
+            // was unticked at load belongs to an item that is not there.
+            if (MicrosoftEdgeLocales_CheckBtn.IsChecked == true && InitialMicrosoftEdgeLocalesState)
             {
                 InstallationClass.MicrosoftEdgeLocalesDelete();
                 NeedRestartPage = true;
             }
 
-            if (MicrosoftEdgeInstaller_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeInstallerState)
+            if (MicrosoftEdgeInstaller_CheckBtn.IsChecked == true && InitialMicrosoftEdgeInstallerState)
             {
                 InstallationClass.MicrosoftEdgeInstallerDelete();
                 NeedRestartPage = true;
             }
 
-            if (MicrosoftEdgeUpdate_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeUpdateState)
+            if (MicrosoftEdgeUpdate_CheckBtn.IsChecked == true && InitialMicrosoftEdgeUpdateState)
             {
                 InstallationClass.MicrosoftEdgeUpdateDelete();
                 NeedRestartPage = true;
             }
 
-            if (MicrosoftEdgeUnnecessaryFiles_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeUnnecessaryFilesState)
+            if (MicrosoftEdgeUnnecessaryFiles_CheckBtn.IsChecked == true && InitialMicrosoftEdgeUnnecessaryFilesState)
             {
                 InstallationClass.MicrosoftEdgeUnnecessaryFilesDelete();
                 NeedRestartPage = true;
             }
 
-            if (MicrosoftEdgeGuestProfile_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeGuestProfileState)
+            if (MicrosoftEdgeGuestProfile_CheckBtn.IsChecked == true && InitialMicrosoftEdgeGuestProfileState)
             {
                 InstallationClass.MicrosoftEdgeGuestProfileDelete();
                 NeedRestartPage = true;
             }
 
-            if (MicrosoftEdgeCache_CheckBtn.IsChecked == true && !InitialMicrosoftEdgeCacheState)
+            if (MicrosoftEdgeCache_CheckBtn.IsChecked == true && InitialMicrosoftEdgeCacheState)
             {
                 InstallationClass.MicrosoftEdgeCacheDelete();
                 NeedRestartPage = true;

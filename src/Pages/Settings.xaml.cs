@@ -25,7 +25,7 @@ namespace Debloater.Pages
             var fadeInAnimation = new DoubleAnimation()
             {
                 From = 0,
-                To = 150,
+                To = 1,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
             AutoUpdate_ContentExplanation.BeginAnimation(OpacityProperty, fadeInAnimation);
@@ -35,7 +35,7 @@ namespace Debloater.Pages
         {
             var fadeOutAnimation = new DoubleAnimation()
             {
-                From = 150,
+                From = 1,
                 To = 0,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
@@ -54,7 +54,7 @@ namespace Debloater.Pages
             var fadeInAnimation = new DoubleAnimation()
             {
                 From = 0,
-                To = 150,
+                To = 1,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
             DiscordRPC_ContentExplanation.BeginAnimation(OpacityProperty, fadeInAnimation);
@@ -64,7 +64,7 @@ namespace Debloater.Pages
         {
             var fadeOutAnimation = new DoubleAnimation()
             {
-                From = 150,
+                From = 1,
                 To = 0,
                 Duration = TimeSpan.FromSeconds(0.2)
             };

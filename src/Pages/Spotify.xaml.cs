@@ -200,8 +200,15 @@ namespace Debloater.Pages
 
         private void CheckAll_Click(object sender, RoutedEventArgs e)
         {
-            SpotifyLocales_CheckBtn.IsChecked = true;
-            SpotifyCache_CheckBtn.IsChecked = true;
+            // Disabled boxes belong to absent items and are skipped, as in UncheckAll.
+            if (SpotifyLocales_CheckBtn.IsEnabled)
+            {
+                SpotifyLocales_CheckBtn.IsChecked = true;
+            }
+            if (SpotifyCache_CheckBtn.IsEnabled)
+            {
+                SpotifyCache_CheckBtn.IsChecked = true;
+            }
         }
 
         private void UncheckAll_Click(object sender, RoutedEventArgs e)

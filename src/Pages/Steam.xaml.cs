@@ -32,7 +32,7 @@ namespace Debloater.Pages
             DoubleAnimation animation = new DoubleAnimation
             {
                 From = 0,
-                To = 10.3699999999999992184029906638897955417633056640625,
+                To = 1,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
             SteamInstallationPackages_ContentExplanation.BeginAnimation(OpacityProperty, animation);
@@ -42,7 +42,7 @@ namespace Debloater.Pages
         {
             DoubleAnimation animation = new DoubleAnimation
             {
-                From = 10.3699999999999992184029906638897955417633056640625,
+                From = 1,
                 To = 0,
                 Duration = TimeSpan.FromSeconds(0.2)
             };

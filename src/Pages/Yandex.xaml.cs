@@ -265,33 +265,33 @@ namespace Debloater.Pages
 
             bool done = false;
 
-            // Only items that were unchecked on load and are checked now get deleted. An item that
-            // was already checked on load is never deleted here, even if it stays checked.
-            if (YandexLocales_CheckBtn.IsChecked == true && InitialYandexLocalesState != true)
+            // Only items that were checked on load and are unchecked now get deleted. A locked box
+            // started unchecked, so its item, which is not there, is never deleted here.
+            if (YandexLocales_CheckBtn.IsChecked == false && InitialYandexLocalesState)
             {
                 InstallationClass.YandexLocalesDelete();
                 done = true;
             }
 
-            if (YandexInstaller_CheckBtn.IsChecked == true && InitialYandexInstallerState != true)
+            if (YandexInstaller_CheckBtn.IsChecked == false && InitialYandexInstallerState)
             {
                 InstallationClass.YandexInstallerDelete();
                 done = true;
             }
 
-            if (YandexUpdate_CheckBtn.IsChecked == true && InitialYandexUpdateState != true)
+            if (YandexUpdate_CheckBtn.IsChecked == false && InitialYandexUpdateState)
             {
                 InstallationClass.YandexUpdateDelete();
                 done = true;
             }
 
-            if (YandexUnnecessaryFiles_CheckBtn.IsChecked == true && InitialYandexUnnecessaryFilesState != true)
+            if (YandexUnnecessaryFiles_CheckBtn.IsChecked == false && InitialYandexUnnecessaryFilesState)
             {
                 InstallationClass.YandexUnnecessaryFilesDelete();
                 done = true;
             }
 
-            if (YandexCache_CheckBtn.IsChecked == true && InitialYandexCacheState != true)
+            if (YandexCache_CheckBtn.IsChecked == false && InitialYandexCacheState)
             {
                 InstallationClass.YandexCacheDelete();
                 done = true;
@@ -379,16 +379,30 @@ namespace Debloater.Pages
         }
 
         /// <summary>
-        /// Every box is set to checked here, including locked ones; UncheckAll, by contrast, leaves
-        /// locked boxes alone.
+        /// Locked boxes are left as they are here too, as in UncheckAll.
         /// </summary>
         private void CheckAll_Click(object sender, RoutedEventArgs e)
         {
-            YandexLocales_CheckBtn.IsChecked = true;
-            YandexInstaller_CheckBtn.IsChecked = true;
-            YandexUpdate_CheckBtn.IsChecked = true;
-            YandexUnnecessaryFiles_CheckBtn.IsChecked = true;
-            YandexCache_CheckBtn.IsChecked = true;
+            if (YandexLocales_CheckBtn.IsEnabled)
+            {
+                YandexLocales_CheckBtn.IsChecked = true;
+            }
+            if (YandexInstaller_CheckBtn.IsEnabled)
+            {
+                YandexInstaller_CheckBtn.IsChecked = true;
+            }
+            if (YandexUpdate_CheckBtn.IsEnabled)
+            {
+                YandexUpdate_CheckBtn.IsChecked = true;
+            }
+            if (YandexUnnecessaryFiles_CheckBtn.IsEnabled)
+            {
+                YandexUnnecessaryFiles_CheckBtn.IsChecked = true;
+            }
+            if (YandexCache_CheckBtn.IsEnabled)
+            {
+                YandexCache_CheckBtn.IsChecked = true;
+            }
         }
 
         /// <summary>
