@@ -540,6 +540,7 @@ namespace Debloater.View
             ChromeBackground_CheckBtn.IsChecked = true;
             ChromeHardwareAcceleration_CheckBtn.IsChecked = true;
             ChromeParallelDownloading_CheckBtn.IsChecked = true;
+            ChromeGPUrasterization_CheckBtn.IsChecked = true;
         }
 
         /// <summary>

@@ -34,8 +34,9 @@ namespace Debloater.View
             if (key is not null)
             {
                 // The first quoted part of the default value is taken as the executable path; a
-                // command without quotes does not match, and the button stays hidden.
-                Match match = Regex.Match(key.GetValue(null).ToString(), @"""(.*?)""");
+                // command without quotes, or no command at all, does not match, and the button
+                // stays hidden.
+                Match match = Regex.Match(key.GetValue(null)?.ToString() ?? "", @"""(.*?)""");
 
                 if (match.Success && !Directory.Exists(System.IO.Path.GetDirectoryName(match.Groups[1].Value))) // If the folder of "Telegram.exe" does not exist
                 {

@@ -55,7 +55,7 @@ namespace Debloater.View
                             {
                                 // The command value looks like "path\Telegram.exe" -- "%1"; the
                                 // lazy group takes the text inside the first pair of quotes only.
-                                Match tgMatch = Regex.Match(tgKey.GetValue(null).ToString(), "\"(.*?)\"");
+                                Match tgMatch = Regex.Match(tgKey.GetValue(null)?.ToString() ?? "", "\"(.*?)\"");
                                 // Choosing the same exe the tdesktop.tg handler points to means no
                                 // override is needed, so any tdesktop.tg2 override is dropped
                                 // instead of written.
@@ -70,7 +70,7 @@ namespace Debloater.View
 
                             if (tg2Key != null)
                             {
-                                Match tg2Match = Regex.Match(tg2Key.GetValue(null).ToString(), "\"(.*?)\"");
+                                Match tg2Match = Regex.Match(tg2Key.GetValue(null)?.ToString() ?? "", "\"(.*?)\"");
                                 if (tg2Match.Success)
                                 {
                                     if (tg2Match.Groups[1].Value.Equals(selectedFile, StringComparison.OrdinalIgnoreCase))
@@ -93,8 +93,8 @@ namespace Debloater.View
                         }
                         catch
                         {
-                            // Covers registry access failures and a handler key with no default
-                            // value, whose GetValue(null) returns null before ToString.
+                            // Covers registry access failures; a handler key with no default value
+                            // matches nothing above.
                             MessageBox.Show("Не удалось установить новый путь.");
                         }
                     }
@@ -157,9 +157,9 @@ namespace Debloater.View
 
             if (tg2Subkey != null)
             {
-                // A default value without quotes fails the match and leaves the list empty and
-                // TotalSize null.
-                Match match = Regex.Match(tg2Subkey.GetValue(null).ToString(), "\"(.*?)\"");
+                // A default value without quotes, or none, fails the match and leaves the list
+                // empty and TotalSize null.
+                Match match = Regex.Match(tg2Subkey.GetValue(null)?.ToString() ?? "", "\"(.*?)\"");
                 if (match.Success)
                 {
                     string exePath = Path.GetDirectoryName(match.Groups[1].Value);
@@ -399,8 +399,9 @@ namespace Debloater.View
                             subDirectory.Delete(true);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
