@@ -129,7 +129,7 @@ namespace Debloater.Pages
                     long modulesSize = SizeCheck.DiscordModulesSize();
                     Dispatcher.Invoke(() =>
                     {
-                        DiscordModules_Size.Text = "" + SizeCheck.FormatBytes(modulesSize) + "";
+                        DiscordModules_Size.Text = SizeCheck.FormatBytes(modulesSize);
                         totalSize += modulesSize;
                     });
                 }));
@@ -142,7 +142,7 @@ namespace Debloater.Pages
                     long overlaySize = SizeCheck.DiscordOverlaySize();
                     Dispatcher.Invoke(() =>
                     {
-                        DiscordOverlay_Size.Text = "" + SizeCheck.FormatBytes(overlaySize) + "";
+                        DiscordOverlay_Size.Text = SizeCheck.FormatBytes(overlaySize);
                         totalSize += overlaySize;
                     });
                 }));
@@ -155,7 +155,7 @@ namespace Debloater.Pages
                     long localesSize = SizeCheck.DiscordLocalesSize();
                     Dispatcher.Invoke(() =>
                     {
-                        DiscordLocales_Size.Text = "" + SizeCheck.FormatBytes(localesSize) + "";
+                        DiscordLocales_Size.Text = SizeCheck.FormatBytes(localesSize);
                         totalSize += localesSize;
                     });
                 }));
@@ -168,7 +168,7 @@ namespace Debloater.Pages
                     long unnecessaryfilesSize = SizeCheck.DiscordUnnecessaryFilesSize();
                     Dispatcher.Invoke(() =>
                     {
-                        DiscordUnnecessaryFiles_Size.Text = "" + SizeCheck.FormatBytes(unnecessaryfilesSize) + "";
+                        DiscordUnnecessaryFiles_Size.Text = SizeCheck.FormatBytes(unnecessaryfilesSize);
                         totalSize += unnecessaryfilesSize;
                     });
                 }));
@@ -181,7 +181,7 @@ namespace Debloater.Pages
                     long cacheSize = SizeCheck.DiscordCacheSize();
                     Dispatcher.Invoke(() =>
                     {
-                        DiscordCache_Size.Text = "" + SizeCheck.FormatBytes(cacheSize) + "";
+                        DiscordCache_Size.Text = SizeCheck.FormatBytes(cacheSize);
                         totalSize += cacheSize;
                     });
                 }));
@@ -297,7 +297,7 @@ namespace Debloater.Pages
         private void ApplyButton_Click(object sender, RoutedEventArgs e)
         {
             CloseProcess.DiscordKill();
-            Thread.Sleep(1000);
+            Thread.Sleep(StaticData.KillWait);
 
             bool changesApplied = false;
 
