@@ -157,7 +157,7 @@ namespace Debloater.View
             // otherwise the page stays as is.
             FireFoxPage fireFoxPage = new();
 
-            Debloater.ViewModel.NavigationVM? viewModel = DataContext as Debloater.ViewModel.NavigationVM;
+            NavigationVM viewModel = DataContext as NavigationVM;
 
             if (viewModel is not null)
                 viewModel.CurrentView = fireFoxPage;

@@ -29,7 +29,7 @@ namespace Debloater.View
         {
             // The fix button appears when the handler key is missing or the folder of the quoted
             // executable in its command no longer exists.
-            RegistryKey? key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Classes\" + @"tdesktop.tg\shell\open\command");
+            RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Classes\" + @"tdesktop.tg\shell\open\command");
 
             if (key is not null)
             {
@@ -79,7 +79,7 @@ namespace Debloater.View
             // exists.
             FixesPage fixes = new();
 
-            Debloater.ViewModel.NavigationVM? viewModel = DataContext as Debloater.ViewModel.NavigationVM;
+            NavigationVM viewModel = DataContext as NavigationVM;
 
             if (viewModel is not null)
                 viewModel.CurrentView = fixes;
