@@ -154,8 +154,8 @@ namespace Debloater.Check
         /// </summary>
         public static void ChromeUpdateKill()
         {
-            Process[] procChrome = Process.GetProcessesByName("GoogleUpdate");
-            foreach (Process proc in procChrome)
+            Process[] procUpdate = Process.GetProcessesByName("GoogleUpdate");
+            foreach (Process proc in procUpdate)
             {
                 try
                 {

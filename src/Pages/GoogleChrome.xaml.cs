@@ -207,22 +207,22 @@ namespace Debloater.Pages
                 // Parallel downloading has three states. False means disabled, true means enabled,
                 // and null means the browser default. The Default button is hidden only in the
                 // false state.
-                bool? GoogleChromeParallelDownloading = CheckClass.GoogleChromeParallelDownloading();
-                if (GoogleChromeParallelDownloading == false)
+                bool? parallelDownloading = CheckClass.GoogleChromeParallelDownloading();
+                if (parallelDownloading == false)
                 {
                     GoogleChromeParallelDownloading_Backup.Visibility = Visibility.Collapsed;
                     GoogleChromeParallelDownloading_CheckBtn.IsChecked = false;
                     GoogleChromeParallelDownloading_State.Text = "(Disabled)";
                     GoogleChromeParallelDownloading_State.Foreground = new SolidColorBrush(Color.FromRgb(215, 0, 0));
                 }
-                else if (GoogleChromeParallelDownloading == true)
+                else if (parallelDownloading == true)
                 {
                     GoogleChromeParallelDownloading_Backup.Visibility = Visibility.Visible;
                     GoogleChromeParallelDownloading_CheckBtn.IsChecked = true;
                     GoogleChromeParallelDownloading_State.Text = "(Enabled)";
                     GoogleChromeParallelDownloading_State.Foreground = new SolidColorBrush(Color.FromRgb(255, 127, 0));
                 }
-                else if (GoogleChromeParallelDownloading == null)
+                else if (parallelDownloading == null)
                 {
                     GoogleChromeParallelDownloading_Backup.Visibility = Visibility.Visible;
                     GoogleChromeParallelDownloading_CheckBtn.IsChecked = null;
@@ -232,20 +232,20 @@ namespace Debloater.Pages
 
                 // The same three-state mapping as parallel downloading: null shows "(Default)" and
                 // leaves the Default button visible.
-                bool? GoogleChromeGPUrasterization = CheckClass.GoogleChromeGPUrasterization();
-                if (GoogleChromeGPUrasterization == false)
+                bool? gpuRasterization = CheckClass.GoogleChromeGPUrasterization();
+                if (gpuRasterization == false)
                 {
                     GoogleChromeGPUrasterization_Backup.Visibility = Visibility.Collapsed;
                     GoogleChromeGPUrasterization_CheckBtn.IsChecked = false;
                     GoogleChromeGPUrasterization_State.Text = "(Disabled)";
                 }
-                else if (GoogleChromeGPUrasterization == true)
+                else if (gpuRasterization == true)
                 {
                     GoogleChromeGPUrasterization_Backup.Visibility = Visibility.Visible;
                     GoogleChromeGPUrasterization_CheckBtn.IsChecked = true;
                     GoogleChromeGPUrasterization_State.Text = "(Enabled)";
                 }
-                else if (GoogleChromeGPUrasterization == null)
+                else if (gpuRasterization == null)
                 {
                     GoogleChromeGPUrasterization_Backup.Visibility = Visibility.Visible;
                     GoogleChromeGPUrasterization_CheckBtn.IsChecked = null;

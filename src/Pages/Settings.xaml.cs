@@ -126,7 +126,7 @@ namespace Debloater.Pages
 
         private void ApplyButton_Click(object sender, RoutedEventArgs e)
         {
-            bool backupNeeded = false;
+            bool refreshNeeded = false;
 
             // Each setting is applied only when it differs from its state at load. An unchanged
             // toggle makes no install call, even when the toggle was flipped and then flipped
@@ -134,27 +134,27 @@ namespace Debloater.Pages
             if (AutoUpdate_CheckBtn.IsChecked == true && InitialAutoUpdateState == false)
             {
                 Installation.InstallationClass.AutoUpdateOn();
-                backupNeeded = true;
+                refreshNeeded = true;
             }
             if (AutoUpdate_CheckBtn.IsChecked == false && InitialAutoUpdateState == true)
             {
                 Installation.InstallationClass.AutoUpdateOff();
-                backupNeeded = true;
+                refreshNeeded = true;
             }
             if (DiscordRPC_CheckBtn.IsChecked == true && InitialDiscordRPCState == false)
             {
                 Installation.InstallationClass.DiscordRPCOn();
-                backupNeeded = true;
+                refreshNeeded = true;
             }
             if (DiscordRPC_CheckBtn.IsChecked == false && InitialDiscordRPCState == true)
             {
                 Installation.InstallationClass.DiscordRPCOff();
-                backupNeeded = true;
+                refreshNeeded = true;
             }
 
             // The page is rebuilt only after something was applied, so that a fresh instance
             // re-reads the current settings as its new baseline.
-            if (backupNeeded)
+            if (refreshNeeded)
             {
                 RefreshSettingsPage();
             }
@@ -165,10 +165,10 @@ namespace Debloater.Pages
             // A new instance is built instead of resetting the fields, so that the constructor and
             // Loaded path run again. The swap happens only when the DataContext is the navigation
             // view model. Otherwise the new page is dropped and this one stays as it is.
-            Settings NewSets = new Settings();
+            Settings newPage = new Settings();
             if (DataContext is ViewModel.NavigationVM navigationVM)
             {
-                navigationVM.CurrentView = NewSets;
+                navigationVM.CurrentView = newPage;
             }
         }
 

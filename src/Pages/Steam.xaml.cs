@@ -252,10 +252,10 @@ namespace Debloater.Pages
 
             // Refreshing means replacing the current view with a new instance. Its Loaded handler
             // reruns the whole measure-and-check sequence.
-            Pages.Steam SteamPage = new Pages.Steam();
+            Steam newPage = new Steam();
             NavigationVM viewModel = DataContext as NavigationVM;
             if (viewModel != null)
-                viewModel.CurrentView = SteamPage;
+                viewModel.CurrentView = newPage;
         }
 
         private void UpdateChangesMade()

@@ -218,10 +218,10 @@ namespace Debloater.Pages
         /// </summary>
         private void RefreshYandexPage()
         {
-            Yandex Control = new Yandex();
+            Yandex newPage = new Yandex();
             if (DataContext is NavigationVM navigationVM)
             {
-                navigationVM.CurrentView = Control;
+                navigationVM.CurrentView = newPage;
             }
         }
 

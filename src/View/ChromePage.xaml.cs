@@ -319,12 +319,11 @@ namespace Debloater.View
         {
             // The new page gets its DataContext from the view that hosts it, not from this
             // instance.
-            ChromePage ChromePage = new ChromePage();
+            ChromePage chromePage = new ChromePage();
             NavigationVM thisNavVM = this.DataContext as NavigationVM;
             if (thisNavVM != null)
             {
-                if (this.DataContext is NavigationVM)
-                    thisNavVM.CurrentView = ChromePage;
+                thisNavVM.CurrentView = chromePage;
             }
         }
 
