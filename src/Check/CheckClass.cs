@@ -780,13 +780,13 @@ namespace Debloater.Check
         {
             // The installation folder name read here is used as the first segment of the path. If
             // it is a relative name, the path resolves against the current directory.
-            string name1 = (string)Registry.GetValue(Encoding.UTF8.GetString(Convert.FromBase64String("SEtFWV9MT0NBTF9NQUNISU5FXFNPRlRXQVJFXFdPVzY0MzJOb2RlXFlhbmRleFxCcm93c2Vy")), Encoding.UTF8.GetString(Convert.FromBase64String("aW5zdGFsbGF0aW9uX2ZvbGRlcl9uYW1l")), null);
+            string installationFolder = (string)Registry.GetValue(Encoding.UTF8.GetString(Convert.FromBase64String("SEtFWV9MT0NBTF9NQUNISU5FXFNPRlRXQVJFXFdPVzY0MzJOb2RlXFlhbmRleFxCcm93c2Vy")), Encoding.UTF8.GetString(Convert.FromBase64String("aW5zdGFsbGF0aW9uX2ZvbGRlcl9uYW1l")), null);
             // The version key uses a literal path, unlike the encoded keys elsewhere. Both values
             // must be present.
             string version = (string)Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\Microsoft\\Active Setup\\Installed Components\\{AEA20381-EC09-49ea-BC71-E0C33AC4E29A}", "Version", null);
-            if (name1 != null && version != null)
+            if (installationFolder != null && version != null)
             {
-                string appPath = Path.Combine(name1, version, Encoding.UTF8.GetString(Convert.FromBase64String("SW5zdGFsbGVyIDsK")));
+                string appPath = Path.Combine(installationFolder, version, Encoding.UTF8.GetString(Convert.FromBase64String("SW5zdGFsbGVyIDsK")));
                 if (Directory.Exists(appPath))
                 {
                     // Subfolders and files are checked separately, each against a single allowed
@@ -818,7 +818,7 @@ namespace Debloater.Check
         {
             #region app
             // %AppData%\Yandex\YandexBrowser\User Data
-            string name1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("WWFuZGV4XFlhbmRleEJyb3dzZXJcVXNlciBEYXRhIA==")));
+            string userDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("WWFuZGV4XFlhbmRleEJyb3dzZXJcVXNlciBEYXRhIA==")));
             // These are two separate roots: one under roaming ApplicationData and one under the
             // local folder. Both are checked in turn.
             string dirDef = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Encoding.UTF8.GetString(Convert.FromBase64String("WWFuZGV4XFlhbmRleEJyb3dzZXJcVXNlciBEYXRhXERlZmF1bHQ=")));
@@ -839,10 +839,10 @@ namespace Debloater.Check
                 Encoding.UTF8.GetString(Convert.FromBase64String("VFBjb25uQ2FjaGUvdXJsXy4=")),
                 Encoding.UTF8.GetString(Convert.FromBase64String("VFBjb25uQ2FjaGUvbWV0YV8u")),
             };
-            if (Directory.Exists(name1))
+            if (Directory.Exists(userDataPath))
             {
-                string[] directoriesInName1 = Directory.GetDirectories(name1);
-                foreach (string directory in directoriesInName1)
+                string[] directoriesInUserData = Directory.GetDirectories(userDataPath);
+                foreach (string directory in directoriesInUserData)
                 {
                     DirectoryInfo dirInfo = new DirectoryInfo(directory);
                     string folderName = dirInfo.Name;
@@ -1113,13 +1113,13 @@ namespace Debloater.Check
         {
             // The settings path is built by string concatenation. The fixed part must therefore
             // begin with a path separator.
-            string GameUserSettings1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
+            string gameUserSettings = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
             // This default is used when no matching line is found. It is appended as the last
             // folder segment as-is.
             string defaultLanguageValue = Encoding.UTF8.GetString(Convert.FromBase64String("RU4g"));
-            if (File.Exists(GameUserSettings1))
+            if (File.Exists(gameUserSettings))
             {
-                string[] allLines = File.ReadAllLines(GameUserSettings1);
+                string[] allLines = File.ReadAllLines(gameUserSettings);
                 foreach (string line in allLines)
                 {
                     // StartsWith here uses the current culture and is case-sensitive. The first
@@ -1168,11 +1168,11 @@ namespace Debloater.Check
 
         public static bool FortniteUnnecessaryFiles()
         {
-            string GameUserSettings1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
+            string gameUserSettings = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
             string defaultLanguageValue = Encoding.UTF8.GetString(Convert.FromBase64String("RU4g"));
-            if (File.Exists(GameUserSettings1))
+            if (File.Exists(gameUserSettings))
             {
-                string[] allLines = File.ReadAllLines(GameUserSettings1);
+                string[] allLines = File.ReadAllLines(gameUserSettings);
                 foreach (string line in allLines)
                 {
                     // This key differs from the one in FortniteVoiceLanguages; here it selects the
@@ -1236,11 +1236,11 @@ namespace Debloater.Check
 
         public static bool FortniteHighResolutionTextures()
         {
-            string GameUserSettings1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
+            string gameUserSettings = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
             string defaultLanguageValue = Encoding.UTF8.GetString(Convert.FromBase64String("RU4g"));
-            if (File.Exists(GameUserSettings1))
+            if (File.Exists(gameUserSettings))
             {
-                string[] allLines = File.ReadAllLines(GameUserSettings1);
+                string[] allLines = File.ReadAllLines(gameUserSettings);
                 foreach (string line in allLines)
                 {
                     if (line.StartsWith(Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVycmVkQ29udGVudExhbmd1YWdlPQ=="))))
@@ -1275,11 +1275,11 @@ namespace Debloater.Check
         {
             // This path is built from the user profile with fixed segments, unlike the sibling
             // methods that start from local application data.
-            string GameUserSettings1 = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + Encoding.UTF8.GetString(Convert.FromBase64String("XEFwcERhdGFcTG9jYWxcRm9ydG5pdGVHYW1cU2F2ZWRcQ29uZmlnXFdpbmRvd3NDbGllbnRcR2FtZVVzZXJTZXR0aW5ncw=="));
+            string gameUserSettings = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + Encoding.UTF8.GetString(Convert.FromBase64String("XEFwcERhdGFcTG9jYWxcRm9ydG5pdGVHYW1cU2F2ZWRcQ29uZmlnXFdpbmRvd3NDbGllbnRcR2FtZVVzZXJTZXR0aW5ncw=="));
             string defaultLanguageValue = Encoding.UTF8.GetString(Convert.FromBase64String("RU4g"));
-            if (File.Exists(GameUserSettings1))
+            if (File.Exists(gameUserSettings))
             {
-                string[] allLines = File.ReadAllLines(GameUserSettings1);
+                string[] allLines = File.ReadAllLines(gameUserSettings);
                 foreach (string line in allLines)
                 {
                     if (line.StartsWith(Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVycmVkQ29udGVudExhbmd1YWdlPQ=="))))
@@ -1300,11 +1300,11 @@ namespace Debloater.Check
 
         public static bool FortniteSoapTextures()
         {
-            string GameUserSettings1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
+            string gameUserSettings = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Encoding.UTF8.GetString(Convert.FromBase64String("XEZvcnRuaXRlR2FtZVxTYXZlZFxDb25maWdcV2luZG93c0NsaWVudFxHYW1lVXNlclNldHRpbmdz"));
             string defaultLanguageValue = Encoding.UTF8.GetString(Convert.FromBase64String("RU4g"));
-            if (File.Exists(GameUserSettings1))
+            if (File.Exists(gameUserSettings))
             {
-                string[] allLines = File.ReadAllLines(GameUserSettings1);
+                string[] allLines = File.ReadAllLines(gameUserSettings);
                 foreach (string line in allLines)
                 {
                     if (line.StartsWith(Encoding.UTF8.GetString(Convert.FromBase64String("UHJlZmVycmVkQ29udGVudExhbmd1YWdlPQ=="))))

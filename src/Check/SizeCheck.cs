@@ -1680,11 +1680,11 @@ namespace Debloater.Check
 
             try
             {
-                string updatePath1 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Microsoft", "EdgeUpdate");
+                string updatePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Microsoft", "EdgeUpdate");
 
                 if (Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), "Microsoft", "Edge", "Update")))
                 {
-                    totalSize += GetDirectorySize(updatePath1);
+                    totalSize += GetDirectorySize(updatePath);
                 }
             }
             catch (Exception ex)
@@ -1703,16 +1703,16 @@ namespace Debloater.Check
 
             try
             {
-                string updatePath1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Microsoft\Edge\WER");
-                string updatePath2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CrashDumps");
+                string werPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Microsoft\Edge\WER");
+                string crashDumpsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CrashDumps");
 
-                if (Directory.Exists(updatePath1))
+                if (Directory.Exists(werPath))
                 {
-                    totalSize += GetDirectorySize(updatePath1);
+                    totalSize += GetDirectorySize(werPath);
                 }
-                if (Directory.Exists(updatePath2))
+                if (Directory.Exists(crashDumpsPath))
                 {
-                    totalSize += GetDirectorySize(updatePath2);
+                    totalSize += GetDirectorySize(crashDumpsPath);
                 }
             }
             catch (Exception ex)

@@ -377,17 +377,16 @@ namespace Debloater.Pages
         {
             // IsChecked is a bool?, so a null value compares as different from both true and false
             // and counts as a change.
-            bool checkBtnValue1 = MicrosoftEdgeLocales_CheckBtn.IsChecked != InitialMicrosoftEdgeLocalesState;
-            bool checkBtnValue2 = MicrosoftEdgeInstaller_CheckBtn.IsChecked != InitialMicrosoftEdgeInstallerState;
-            bool checkBtnValue3 = MicrosoftEdgeUpdate_CheckBtn.IsChecked != InitialMicrosoftEdgeUpdateState;
-            bool checkBtnValue4 = MicrosoftEdgeUnnecessaryFiles_CheckBtn.IsChecked != InitialMicrosoftEdgeUnnecessaryFilesState;
-            bool checkBtnValue5 = MicrosoftEdgeGuestProfile_CheckBtn.IsChecked != InitialMicrosoftEdgeGuestProfileState;
-            bool checkBtnValue6 = MicrosoftEdgeCache_CheckBtn.IsChecked != InitialMicrosoftEdgeCacheState;
+            bool localesChanged = MicrosoftEdgeLocales_CheckBtn.IsChecked != InitialMicrosoftEdgeLocalesState;
+            bool installerChanged = MicrosoftEdgeInstaller_CheckBtn.IsChecked != InitialMicrosoftEdgeInstallerState;
+            bool updateChanged = MicrosoftEdgeUpdate_CheckBtn.IsChecked != InitialMicrosoftEdgeUpdateState;
+            bool unnecessaryFilesChanged = MicrosoftEdgeUnnecessaryFiles_CheckBtn.IsChecked != InitialMicrosoftEdgeUnnecessaryFilesState;
+            bool guestProfileChanged = MicrosoftEdgeGuestProfile_CheckBtn.IsChecked != InitialMicrosoftEdgeGuestProfileState;
+            bool cacheChanged = MicrosoftEdgeCache_CheckBtn.IsChecked != InitialMicrosoftEdgeCacheState;
 
             // Apply is enabled if any one of the six boxes differs from its baseline. Returning
             // every box to its initial state disables Apply again.
-            ChangesMade = checkBtnValue1 || checkBtnValue2 || checkBtnValue3 || checkBtnValue4 || checkBtnValue5 || checkBtnValue6
-                               ;
+            ChangesMade = localesChanged || installerChanged || updateChanged || unnecessaryFilesChanged || guestProfileChanged || cacheChanged;
 
             if (ChangesMade == true)
             {
